@@ -1,0 +1,114 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class DogRunnerLevel : MonoBehaviour
+{
+    public Text cointext;
+
+    public Text rwdtext;
+
+    public int scoreCount;
+
+    public Transform victory;
+
+    public Transform fallen;
+
+    public Transform menu;
+
+    public Text score;
+
+    public Transform effectInstance;
+
+    public AudioClip hit;
+
+    public Transform effect;
+
+    public AudioClip collect;
+
+    public Transform platform;
+
+    public Transform dogRoot;
+
+    public Transform patty;
+
+    /// <summary>
+    /// Static, so other scripts can read it without a reference. Start clears it because static
+    /// values outlive a scene reload. It is set on a win as well as on a death.
+    /// </summary>
+    [System.NonSerialized]
+    public static bool death;
+
+    public virtual void Start()
+    {
+        cointext.text = RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt("coin", 0));
+        rwdtext.text = "0";
+        death = false;
+        score.gameObject.active = true;
+        scoreCount = 0;
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void OnTriggerEnter(Collider other) {
+        if (other.gameObject.name.StartsWith("OBST"))
+        {
+            transform.GetComponent<AudioSource>().PlayOneShot(hit);
+            patty = dogRoot.Find("D");
+            patty.GetComponent<Animation>().CrossFade("Death");
+            menu.gameObject.active = true;
+            fallen.gameObject.active = true;
+            death = true;
+        }
+
+        // Each platform trigger spawns the next piece 72 units further along z. For example, a
+        // trigger at z=100 places one at z=172, so the track keeps growing ahead.
+        if (other.gameObject.name.StartsWith("PLAT"))
+            UnityEngine.Object.Instantiate((UnityEngine.Object)platform, new Vector3(other.transform.position.x, other.transform.position.y,
+                other.transform.position.z+72), Quaternion.Euler(0, 0, 0));
+        int h = default(int);
+        // Only instantiated pickups count, because Instantiate adds the "(Clone)" suffix. An
+        // object placed directly in the scene is ignored.
+        if (other.gameObject.name.StartsWith("GAME") && other.gameObject.name.EndsWith("(Clone)"))
+        {
+            transform.GetComponent<AudioSource>().PlayOneShot(collect);
+            effectInstance = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)effect, new Vector3(other.transform.position.x, other.transform.position.y,
+                other.transform.position.z), Quaternion.Euler(0, 0, 0));
+            effectInstance.gameObject.active = true;
+            UnityEngine.Object.Destroy((UnityEngine.Object)other.gameObject);
+            scoreCount++;
+            // The 8th pickup wins the level.
+            if (scoreCount < 8)
+            {
+                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
+                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
+            } else
+            {
+                scoreCount++;
+                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
+                menu.gameObject.active = true;
+                victory.gameObject.active = true;
+                // Unlocking level 12 and the 25-coin reward happen only on the first clear.
+                if (PlayerPrefs.GetInt("lvl", 0) < 12)
+                {
+                    PlayerPrefs.SetInt("lvl", 12);
+                    h = default(int);
+                    rwdtext.text = "25+";
+                    h = PlayerPrefs.GetInt("coin", 0);
+                    h += 25;
+                    PlayerPrefs.SetInt("coin", h);
+                    cointext.text = RuntimeServices.op_Addition(string.Empty, (object)h);
+                }
+
+                // The dog's animation stops and death is set, marking the run as over after a win.
+                patty = dogRoot.Find("D");
+                patty.GetComponent<Animation>().Stop();
+                death = true;
+            }
+        }
+    }
+}

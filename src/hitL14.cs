@@ -1,0 +1,115 @@
+using System;
+
+[Serializable]
+public class hitL14 : UnityEngine.MonoBehaviour {
+	public UnityEngine.UI.Text cointext;
+	public UnityEngine.UI.Text rwdtext;
+	public UnityEngine.UI.Text life;
+	public UnityEngine.UI.Text score;
+	public UnityEngine.Transform menu;
+	public UnityEngine.Transform victory;
+	public UnityEngine.Transform fail;
+	public int Lives;
+	public int Points;
+	public UnityEngine.Transform patty;
+	public UnityEngine.Transform CameraRig;
+	public UnityEngine.Transform smoke;
+	public UnityEngine.Transform STAR;
+	public UnityEngine.AudioClip hitAUD;
+	public UnityEngine.AudioClip StarSound;
+	public hitL14() {
+	}
+	public virtual void Start() {
+		Lives = 0;
+		Points = 0;
+		// Shows the saved coin total. PlayerPrefs gives 0 when no "coin" key has been stored yet.
+		cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)UnityEngine.PlayerPrefs.GetInt("coin", 0));
+		rwdtext.text = "0";
+	}
+	public virtual void Update() {
+	}
+	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
+		if (((UnityEngine.Object)other.gameObject).name.StartsWith("RED") || ((UnityEngine.Object)other.gameObject).name.StartsWith("BLUE")) {
+			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(StarSound);
+			UnityEngine.Object.Instantiate(STAR, (UnityEngine.Vector3)new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), (UnityEngine.Quaternion)UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+			// The 20th star wins. Points 0 to 18 take this branch, and the hit that finds 19 takes
+			// the else path.
+			if (Points < 19) {
+				Points++;
+				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("score:", (object)Points));
+				score.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Points);
+			} else {
+				Points++;
+				// The label keeps the final 20 even though Points is zeroed right after.
+				score.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Points);
+				Lives = 0;
+				Points = 0;
+				// This freezes time-based motion and physics, and nothing in this class restores
+				// timeScale.
+				UnityEngine.Time.timeScale = 0;
+				this.menu.gameObject.active = true;
+				victory.gameObject.active = true;
+				// "lvl" only ever rises here, so the 25 coins are paid on the first win and
+				// replays pay nothing.
+				if (UnityEngine.PlayerPrefs.GetInt("lvl", 0) < 15) {
+					UnityEngine.PlayerPrefs.SetInt("lvl", 15);
+					{
+						int rwrd = (int)default(int);
+						rwdtext.text = "25+";
+						// Reads, adds and writes back the stored total, so 40 coins becomes 65.
+						rwrd = UnityEngine.PlayerPrefs.GetInt("coin", 0);
+						rwrd += 25;
+						UnityEngine.PlayerPrefs.SetInt("coin", rwrd);
+						cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)rwrd);
+					}
+				}
+			}
+			UnityEngine.Debug.Log((object)"CENTER");
+		}
+		if (((UnityEngine.Object)other.gameObject).name.StartsWith("RB")) {
+			// Needs a child "D" with a child "CAM" that has an Animation with a "vibrate" clip, or
+			// this throws.
+			patty = this.transform.Find("D");
+			CameraRig = patty.Find("CAM");
+			((UnityEngine.Animation)(object)((UnityEngine.Component)CameraRig).GetComponent(typeof(UnityEngine.Animation))).CrossFade("vibrate");
+			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(hitAUD);
+			UnityEngine.Debug.Log((object)"sides");
+			UnityEngine.Object.Instantiate(smoke, (UnityEngine.Vector3)new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), (UnityEngine.Quaternion)UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+			// The third hazard hit fails. Lives 0 and 1 pass here, and the hit that finds 2 shows
+			// 3 and ends the run.
+			if (Lives < 2) {
+				Lives++;
+				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("life:", (object)Lives));
+				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Lives);
+			} else {
+				Lives++;
+				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Lives);
+				UnityEngine.Time.timeScale = 0;
+				Lives = 0;
+				Points = 0;
+				this.menu.gameObject.active = true;
+				fail.gameObject.active = true;
+			}
+		}
+		if (((UnityEngine.Object)other.gameObject).name.StartsWith("RR")) {
+			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(hitAUD);
+			patty = this.transform.Find("D");
+			CameraRig = patty.Find("CAM");
+			((UnityEngine.Animation)(object)((UnityEngine.Component)CameraRig).GetComponent(typeof(UnityEngine.Animation))).CrossFade("vibrate");
+			UnityEngine.Object.Instantiate(smoke, (UnityEngine.Vector3)new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), (UnityEngine.Quaternion)UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+			if (Lives < 2) {
+				Lives++;
+				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("life:", (object)Lives));
+				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Lives);
+			} else {
+				Lives++;
+				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Lives);
+				UnityEngine.Time.timeScale = 0;
+				Lives = 0;
+				Points = 0;
+				this.menu.gameObject.active = true;
+				fail.gameObject.active = true;
+			}
+		}
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+
+[Serializable]
+public class hitblock9 : UnityEngine.MonoBehaviour {
+	public UnityEngine.Transform CameraRig;
+	public UnityEngine.Transform menu;
+	public UnityEngine.Transform fallen;
+	public UnityEngine.Transform controls;
+	public UnityEngine.Transform time;
+	public UnityEngine.Transform patty;
+	public UnityEngine.AudioClip audhit;
+	public hitblock9() {
+	}
+	public virtual void Start() {
+		UnityEngine.Debug.Log((object)"DOG");
+		timer();
+	}
+	/// <summary>
+	/// Hides the camera rig as soon as the level starts.
+	/// </summary>
+	public virtual void timer() {
+		CameraRig.gameObject.active = false;
+	}
+	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
+		if (((UnityEngine.Object)other.gameObject).name.StartsWith("BLOCK")) {
+			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(audhit);
+			// Needs a child "D" with an Animation that holds a "Death" clip.
+			patty = this.transform.Find("D");
+			((UnityEngine.Animation)(object)((UnityEngine.Component)patty).GetComponent(typeof(UnityEngine.Animation))).CrossFade("Death");
+			// Sets the static flag on run9.
+			run9.deadon = true;
+			this.menu.gameObject.active = true;
+			fallen.gameObject.active = true;
+			controls.gameObject.active = false;
+			time.gameObject.active = false;
+		}
+	}
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class move23 : MonoBehaviour
+{
+	public Text cointext;
+
+	public Text rwdtext;
+
+	public Transform menu;
+
+	public Transform fallen;
+
+	public Transform victory;
+
+	[NonSerialized]
+	public static bool Dead;
+
+	public Transform patty;
+
+	public AudioClip hit;
+
+	public int numb;
+
+	public move23()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// Concatenating with an empty string shows the stored coin total as text, 0 when none is
+		// saved yet.
+		cointext.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("coin", 0));
+		rwdtext.text = "0";
+		// Dead is static, so it is shared by every instance and must be cleared on each level
+		// load.
+		Dead = false;
+		this.numb = 0;
+		patty = transform.Find("D");
+		((Animation)patty.GetComponent(typeof(Animation))).Play("run");
+	}
+
+	public virtual void Update()
+	{
+		if (!Dead)
+			transform.Translate(Vector3.forward * Time.deltaTime * (float)5);
+	}
+
+	/// <summary>
+	/// Returning IEnumerator makes Unity run this as a coroutine, which allows the wait after a
+	/// crash.
+	/// </summary>
+	public virtual IEnumerator OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.name.StartsWith("MEAT"))
+		{
+			this.numb++;
+			Destroy(other.gameObject);
+			Debug.Log(RuntimeServices.op_Addition("number=", this.numb));
+			((AudioSource)transform.GetComponent(typeof(AudioSource))).Play();
+			// The 21st piece of food wins the level and stops the runner.
+			if (this.numb >= 21)
+			{
+				Dead = true;
+				menu.gameObject.active = true;
+				victory.gameObject.active = true;
+				int cns = default(int);
+				rwdtext.text = "25+";
+				cns = PlayerPrefs.GetInt("coin", 0);
+				// Each win adds 25 coins to the saved total, e.g. 40 becomes 65.
+				cns += 25;
+				PlayerPrefs.SetInt("coin", cns);
+				cointext.text = RuntimeServices.op_Addition(string.Empty, cns);
+				patty = transform.Find("D");
+				((Animation)patty.GetComponent(typeof(Animation))).Stop();
+				// The level is only raised, so replaying an earlier level never lowers saved
+				// progress.
+				if (PlayerPrefs.GetInt("lvl", 0) < 24)
+					PlayerPrefs.SetInt("lvl", 24);
+			}
+		}
+		else if (((other.gameObject.name.StartsWith("cone")) || (other.gameObject.name.StartsWith("WALL"))))
+		{
+			((swipe)transform.GetComponent(typeof(swipe))).enabled = false;
+			Dead = true;
+			patty = transform.Find("D");
+			((AudioSource)transform.GetComponent(typeof(AudioSource))).PlayOneShot(hit);
+			((Animation)patty.GetComponent(typeof(Animation))).Play("Stund Up");
+			// The wait lets the stun animation play before the menu appears.
+			yield return new WaitForSeconds(1.22f);
+			((Animation)patty.GetComponent(typeof(Animation))).Stop();
+			menu.gameObject.active = true;
+			fallen.gameObject.active = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

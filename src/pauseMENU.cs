@@ -1,0 +1,40 @@
+/// <summary>
+/// Pause button. It opens the pause menu only when neither the menu nor time is active. Otherwise
+/// it briefly shows the dialogue.
+/// </summary>
+[System.Serializable]
+public class pauseMENU : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Transform menu;
+	public UnityEngine.Transform time;
+	public UnityEngine.Transform pauseMenu;
+	public UnityEngine.Transform dialogue;
+	public pauseMENU()
+	{
+	}
+	public virtual void Start()
+	{
+	}
+	public virtual void pause()
+	{
+		if (!((UnityEngine.Component)this.menu).gameObject.active && !((UnityEngine.Component)this.time).gameObject.active)
+		{
+			((UnityEngine.Component)this.menu).gameObject.active = true;
+			((UnityEngine.Component)this.pauseMenu).gameObject.active = true;
+			// Freezes scaled time, which also stops the level countdown and this script's timer
+			// coroutine until timeScale is restored elsewhere.
+			UnityEngine.Time.timeScale = 0f;
+		}
+		else
+		{
+			((UnityEngine.Component)this.dialogue).gameObject.active = true;
+			// Uses scaled time, so if timeScale is 0 the dialogue stays visible.
+			this.StartCoroutine_Auto(this.timer());
+		}
+	}
+	public virtual System.Collections.IEnumerator timer()
+	{
+		yield return new UnityEngine.WaitForSeconds((float)1);
+		((UnityEngine.Component)this.dialogue).gameObject.active = false;
+	}
+}

@@ -1,0 +1,144 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.Serialization;
+using UnityEngine.UI;
+
+/// <summary>
+/// Handles taps on spider clones for this level: a counter starts at 20, each hit lowers it, and
+/// reaching zero shows victory and unlocks level 3 once.
+/// </summary>
+[Serializable]
+public class touchlistnerlevel2 : MonoBehaviour
+{
+    public Text cointext;
+    public Text rwdtext;
+    [FormerlySerializedAs("cns")]
+    public int coinsEarned;
+
+    public Transform victory;
+
+    public Transform menu;
+
+    /// <summary>
+    /// Static, so it is shared by every instance and reset to false by each Start; other scripts
+    /// can read it to learn the level was cleared.
+    /// </summary>
+    [NonSerialized]
+    public static bool alldestroyL2;
+
+    [FormerlySerializedAs("c")]
+    public Transform spawnedSpark;
+
+    public Transform spark;
+
+    public bool called;
+
+    public Text textSce;
+
+    public Text textSce2;
+
+    public RaycastHit hit;
+
+    private Ray ray;
+
+    [FormerlySerializedAs("aud")]
+    public AudioClip hitSound;
+
+    public int numb;
+
+    public touchlistnerlevel2()
+    {
+    }
+
+    public virtual void Start()
+    {
+        cointext.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("coin", 0));
+        rwdtext.text = "0";
+        Debug.Log((object) RuntimeServices.op_Addition("previous coins =", PlayerPrefs.GetInt("coin", 0)));
+        // Number of hits needed to clear the level; the on-screen counters are written from this
+        // value.
+        numb = 20;
+        textSce.text = RuntimeServices.op_Addition(string.Empty, numb);
+        textSce2.text = RuntimeServices.op_Addition(string.Empty, numb);
+        alldestroyL2 = false;
+        called = false;
+    }
+
+    public virtual void Update()
+    {
+        // Only a single-finger touch is handled; with two or more fingers nothing is hit.
+        if (Input.touchCount == 1)
+        {
+        ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+        if (Physics.Raycast(ray, out hit) && (((UnityEngine.Object) hit.transform).name.StartsWith("spider_myOldOne")))
+        {
+            // Requiring the Began phase means a held finger counts once, and the "(Clone)" suffix
+            // limits hits to spawned spiders, not the scene template.
+            if (Input.GetTouch(0).phase == TouchPhase.Began && (((UnityEngine.Object) hit.transform).name.EndsWith("(Clone)")))
+            {
+                ((Animation) ((Component) hit.transform).GetComponent(typeof(Animation))).CrossFade("hit2");
+                ((spider) ((Component) hit.transform).GetComponent(typeof(spider))).enabled = false;
+                spawnedSpark = (Transform) UnityEngine.Object.Instantiate(spark, new Vector3(hit.transform.position.x, hit.transform.position.y, hit.transform.position.z), Quaternion.Euler(0, 0, 0));
+                ((Component) spawnedSpark).gameObject.active = true;
+                // The one-second delay lets the "hit2" animation play before the object goes away.
+                UnityEngine.Object.Destroy(((Component) hit.transform).gameObject, 1);
+                // The counter never drops below zero; a tap at zero shows victory instead of
+                // counting.
+                if (numb > 0)
+                {
+                    ((AudioSource) ((Component) ((Component) this).transform).GetComponent(typeof(AudioSource))).PlayOneShot(hitSound);
+                    numb--;
+                    textSce.text = RuntimeServices.op_Addition(string.Empty, numb);
+                    textSce2.text = RuntimeServices.op_Addition(string.Empty, numb);
+                }
+                else
+                {
+                    ((Component) this.menu).gameObject.active = true;
+                    ((Component) victory).gameObject.active = true;
+                    // The unlock and 25-coin reward happen only while saved "lvl" is below 3, so
+                    // replaying a cleared level gives no coins.
+                    if (PlayerPrefs.GetInt("lvl", 0) < 3)
+                    {
+                        //for next level activation
+                        PlayerPrefs.SetInt("lvl", 3);
+                        rwdtext.text = "25+";
+                        coinsEarned = PlayerPrefs.GetInt("coin", 0);
+                        coinsEarned += 25;
+                        PlayerPrefs.SetInt("coin", coinsEarned);
+                        cointext.text = RuntimeServices.op_Addition(string.Empty, coinsEarned);
+                    }
+                }
+            }
+        }
+        }
+
+        // The called flag makes this block run once; it hides this object, which also stops
+        // further Update calls.
+        if (numb == 0 && !called)
+        {
+            called = true;
+            alldestroyL2 = true;
+            ((Component) ((Component) this).transform).gameObject.active = false;
+            ((Component) this.menu).gameObject.active = true;
+            ((Component) victory).gameObject.active = true;
+            // Same guard as the tap branch: reward only on the first clear, e.g. saved coins 40
+            // become 65.
+            if (PlayerPrefs.GetInt("lvl", 0) < 3)
+            {
+                //for next level activation
+                PlayerPrefs.SetInt("lvl", 3);
+                rwdtext.text = "25+";
+                coinsEarned = PlayerPrefs.GetInt("coin", 0);
+                coinsEarned += 25;
+                PlayerPrefs.SetInt("coin", coinsEarned);
+                cointext.text = RuntimeServices.op_Addition(string.Empty, coinsEarned);
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,137 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.Serialization;
+using UnityEngine.UI;
+
+/// <summary>
+/// Same tap handling as the level-2 listener, but with 25 hits and an unlock value of 23.
+/// </summary>
+[Serializable]
+public class touchlistnerlevel22 : MonoBehaviour
+{
+    public Text cointext;
+    public Text rwdtext;
+    [FormerlySerializedAs("cns")]
+    public int coinsEarned;
+
+    public Transform victory;
+
+    public Transform menu;
+
+    /// <summary>
+    /// Shares its name with the level-2 field but is a separate static of this class.
+    /// </summary>
+    [NonSerialized]
+    public static bool alldestroyL2;
+
+    [FormerlySerializedAs("c")]
+    public Transform spawnedSpark;
+
+    public Transform spark;
+
+    public bool called;
+
+    public Text textSce;
+
+    public Text textSce2;
+
+    public RaycastHit hit;
+
+    private Ray ray;
+
+    [FormerlySerializedAs("aud")]
+    public AudioClip hitSound;
+
+    public int numb;
+
+    public touchlistnerlevel22()
+    {
+    }
+
+    public virtual void Start()
+    {
+        cointext.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("coin", 0));
+        rwdtext.text = "0";
+        Debug.Log((object) RuntimeServices.op_Addition("previous coins =", PlayerPrefs.GetInt("coin", 0)));
+        // Hits needed to clear this level.
+        numb = 25;
+        textSce.text = RuntimeServices.op_Addition(string.Empty, numb);
+        textSce2.text = RuntimeServices.op_Addition(string.Empty, numb);
+        alldestroyL2 = false;
+        called = false;
+    }
+
+    public virtual void Update()
+    {
+        // Only single-finger touches count.
+        if (Input.touchCount == 1)
+        {
+        ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+        if (Physics.Raycast(ray, out hit) && (((UnityEngine.Object) hit.transform).name.StartsWith("spider_myOldOne")))
+        {
+            // Began phase counts a tap once; "(Clone)" limits hits to spawned spiders.
+            if (Input.GetTouch(0).phase == TouchPhase.Began && (((UnityEngine.Object) hit.transform).name.EndsWith("(Clone)")))
+            {
+                ((Animation) ((Component) hit.transform).GetComponent(typeof(Animation))).CrossFade("hit2");
+                ((spider) ((Component) hit.transform).GetComponent(typeof(spider))).enabled = false;
+                spawnedSpark = (Transform) UnityEngine.Object.Instantiate(spark, new Vector3(hit.transform.position.x, hit.transform.position.y, hit.transform.position.z), Quaternion.Euler(0, 0, 0));
+                ((Component) spawnedSpark).gameObject.active = true;
+                // Destroy is delayed one second so the hit animation can play.
+                UnityEngine.Object.Destroy(((Component) hit.transform).gameObject, 1);
+                // At zero a tap opens the victory menu instead of counting further.
+                if (numb > 0)
+                {
+                    ((AudioSource) ((Component) ((Component) this).transform).GetComponent(typeof(AudioSource))).PlayOneShot(hitSound);
+                    numb--;
+                    textSce.text = RuntimeServices.op_Addition(string.Empty, numb);
+                    textSce2.text = RuntimeServices.op_Addition(string.Empty, numb);
+                }
+                else
+                {
+                    ((Component) this.menu).gameObject.active = true;
+                    ((Component) victory).gameObject.active = true;
+                    // Reward and unlock only while saved "lvl" is below 23, so a repeat clear pays
+                    // nothing.
+                    if (PlayerPrefs.GetInt("lvl", 0) < 23)
+                    {
+                        //for next level activation
+                        PlayerPrefs.SetInt("lvl", 23);
+                        rwdtext.text = "25+";
+                        coinsEarned = PlayerPrefs.GetInt("coin", 0);
+                        coinsEarned += 25;
+                        PlayerPrefs.SetInt("coin", coinsEarned);
+                        cointext.text = RuntimeServices.op_Addition(string.Empty, coinsEarned);
+                    }
+                }
+            }
+        }
+        }
+
+        // Runs once per level thanks to called; disabling this object stops later Updates.
+        if (numb == 0 && !called)
+        {
+            called = true;
+            alldestroyL2 = true;
+            ((Component) ((Component) this).transform).gameObject.active = false;
+            ((Component) this.menu).gameObject.active = true;
+            ((Component) victory).gameObject.active = true;
+            // First clear only: for example saved coins 100 become 125.
+            if (PlayerPrefs.GetInt("lvl", 0) < 23)
+            {
+                //for next level activation
+                PlayerPrefs.SetInt("lvl", 23);
+                rwdtext.text = "25+";
+                coinsEarned = PlayerPrefs.GetInt("coin", 0);
+                coinsEarned += 25;
+                PlayerPrefs.SetInt("coin", coinsEarned);
+                cointext.text = RuntimeServices.op_Addition(string.Empty, coinsEarned);
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
