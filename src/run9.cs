@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class run9 : MonoBehaviour {
+
+	[System.NonSerialized]
+	public static bool deadon;
+}
