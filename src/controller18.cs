@@ -21,9 +21,37 @@ public class controller18 : MonoBehaviour {
 		IsRightDown = false;
 	}
 	
+	/// <summary>
+	/// Each press turns the dog a quarter turn about y towards its side, with click1 when it
+	/// leaves the centre and click2 when it comes back; at its side's end it does nothing.
+	/// </summary>
 	public void buttonL(){
+		if(IsCenterDown){
+			GetComponent<AudioSource> ().PlayOneShot (click1);
+			dogouter.transform.Rotate (0, -90, 0);
+			IsCenterDown=false;
+			IsLeftDown=true;
+		}
+		else if(IsRightDown){
+			GetComponent<AudioSource> ().PlayOneShot (click2);
+			dogouter.transform.Rotate (0, -90, 0);
+			IsRightDown=false;
+			IsCenterDown=true;
+		}
 	}
 
 	public void buttonR(){
+		if(IsCenterDown){
+			GetComponent<AudioSource> ().PlayOneShot (click1);
+			dogouter.transform.Rotate (0, 90, 0);
+			IsCenterDown=false;
+			IsRightDown=true;
+		}
+		else if(IsLeftDown){
+			GetComponent<AudioSource> ().PlayOneShot (click2);
+			dogouter.transform.Rotate (0, 90, 0);
+			IsLeftDown=false;
+			IsCenterDown=true;
+		}
 	}
 }

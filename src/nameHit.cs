@@ -340,6 +340,15 @@ public class nameHIT : UnityEngine.MonoBehaviour
 		}
 	}
 	/// <summary>
+	/// The select button's handler: saves the number of the item entered last as "Dno", so
+	/// "item 03" selects dog 3.
+	/// </summary>
+	public virtual void select()
+	{
+		UnityEngine.PlayerPrefs.SetInt("Dno", int.Parse(nameHIT.hitName.Substring(5)));
+		((UnityEngine.Component)this.selectButton).gameObject.active = false;
+	}
+	/// <summary>
 	/// Waits in scaled time, so it stalls while Time.timeScale is 0.
 	/// </summary>
 	public virtual System.Collections.IEnumerator timer()

@@ -33,9 +33,17 @@ public class MenuTests
 		Assert.False(Scene.Shown(shop.priceArr[3]) || Scene.Shown(shop.buyButton));
 		Assert.True(Scene.Shown(shop.selectButton));
 
-		Scene.Hit(item, Scene.Make("away", null, 10));
+		var away = Scene.Make("away", null, 10);
+		Scene.Hit(item, away);
 		Scene.Hit(item, shop.transform);
 		Assert.True(Scene.Shown(shop.selectButton));
 		Assert.False(Scene.Shown(shop.buyButton));
+
+		shop.select();
+		Assert.Equal(3, Scene.Saved("Dno"));
+		Assert.False(Scene.Shown(shop.selectButton));
+		Scene.Hit(item, away);
+		Scene.Hit(item, shop.transform);
+		Assert.False(Scene.Shown(shop.selectButton));
 	}
 }
