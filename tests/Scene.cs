@@ -93,12 +93,13 @@ static class Scene
 		Input.SetTouches();
 	}
 
-	/// <summary>One frame with the key held, then released.</summary>
+	/// <summary>One frame with the key held, then one with it released.</summary>
 	public static void Key(string name)
 	{
 		Input.SetKeys(name);
 		Engine.Frame();
 		Input.SetKeys();
+		Engine.Frame();
 	}
 
 	/// <summary>Moves the object onto the other and runs the frame where the contact starts.</summary>
