@@ -21,7 +21,8 @@ public class touchlistnerlevel22 : MonoBehaviour
     public Transform menu;
 
     /// <summary>
-    /// Shares its name with the level-2 field but is a separate static of this class.
+    /// Shares its name with the level-2 field, which is the one the spiders read and so the one
+    /// this class sets; this separate static is left unused.
     /// </summary>
     [NonSerialized]
     public static bool alldestroyL2;
@@ -59,7 +60,7 @@ public class touchlistnerlevel22 : MonoBehaviour
         numb = 25;
         textSce.text = RuntimeServices.op_Addition(string.Empty, numb);
         textSce2.text = RuntimeServices.op_Addition(string.Empty, numb);
-        alldestroyL2 = false;
+        touchlistnerlevel2.alldestroyL2 = false;
         called = false;
     }
 
@@ -113,7 +114,7 @@ public class touchlistnerlevel22 : MonoBehaviour
         if (numb == 0 && !called)
         {
             called = true;
-            alldestroyL2 = true;
+            touchlistnerlevel2.alldestroyL2 = true;
             ((Component) ((Component) this).transform).gameObject.active = false;
             ((Component) this.menu).gameObject.active = true;
             ((Component) victory).gameObject.active = true;
