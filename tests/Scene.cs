@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -107,6 +108,19 @@ static class Scene
 	{
 		mover.position = target.position;
 		Engine.Frame();
+	}
+
+	/// <summary>New boxes of that name onto the target, one a frame.</summary>
+	public static void Hits(Component target, string name, int count)
+	{
+		for (var i = 0; i < count; i++)
+			Hit(Thing(name), target.transform);
+	}
+
+	/// <summary>How many active objects bear the name.</summary>
+	public static int Count(string name)
+	{
+		return UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
 	}
 
 	public static int Saved(string key)

@@ -45,6 +45,12 @@ namespace UnityEngine
 			return copy;
 		}
 
+		/// <summary>Every component of the type on an active GameObject.</summary>
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			return Engine.scene.Where(o => o.active).SelectMany(o => o.components).OfType<T>().ToArray();
+		}
+
 		public static void Destroy(Object obj)
 		{
 			Destroy(obj, 0);
