@@ -294,4 +294,281 @@ public class RunnerTests
 		Assert.False(Scene.Shown(countdown.fallen));
 		Assert.True(Scene.Shown(countdown.dogouter));
 	}
+
+	static dynamic Ride<T>(string level) where T : Component
+	{
+		Scene.Load(level);
+		var rider = Scene.Add<T>();
+		Scene.Box(rider.transform).position = new Vector3(0, 4, 0);
+		Engine.Frame();
+		return rider;
+	}
+
+	static Transform Cube(dynamic rider)
+	{
+		var cube = Scene.Thing("Cube", 5);
+		Scene.Hit(cube, rider.transform);
+		Assert.Same(cube, rider.outer.parent);
+		cube.position = cube.position + new Vector3(3, 0, 0);
+		Assert.Equal(3, rider.outer.position.x, 3);
+		return cube;
+	}
+
+	static void Finish(dynamic rider, int level)
+	{
+		Scene.Hits(rider, "FINISH", 1);
+		Assert.False(Scene.Shown(rider.button));
+		Scene.Won(rider.menu, rider.victory, rider.cointext, rider.rwdtext, level);
+	}
+
+	[Fact]
+	public void CubeLevelRidesCubesJumpsAndWinsAtTheFinish()
+	{
+		var rider = Ride<hit15temp>("level15");
+		Cube(rider);
+		Finish(rider, 16);
+
+		var jumps = Scene.Add<CONTROLLER15>();
+		jumps.gameObject.AddComponent<Animation>();
+		var d = Scene.Dog(jumps.transform);
+		var up = Scene.Add<buttontemp15>();
+		var pops = up.dog.gameObject.AddComponent<Animation>();
+		Scene.Dog(up.dog);
+		Engine.Frame();
+		jumps.smallJump();
+		Assert.True(d.IsPlaying("Jump"));
+		Engine.Run(1.05f);
+		Assert.Equal(4.5f, jumps.dog.position.x, 3);
+		Assert.True(d.IsPlaying("Idled"));
+		jumps.bigJump();
+		Engine.Run(1.05f);
+		Assert.Equal(13.5f, jumps.dog.position.x, 3);
+
+		up.moveUP();
+		Assert.True(pops.IsPlaying("longjump"));
+		Engine.Run(1.05f);
+		Assert.Equal(10, up.outer.position.z, 3);
+	}
+
+	[Fact]
+	public void SecondJumpIsRefusedWhileOneRuns()
+	{
+		Scene.Load("level15");
+		var jumps = Scene.Add<CONTROLLER15>();
+		jumps.gameObject.AddComponent<Animation>();
+		Scene.Dog(jumps.transform);
+		var up = Scene.Add<buttontemp15>();
+		up.dog.gameObject.AddComponent<Animation>();
+		Scene.Dog(up.dog);
+		Engine.Frame();
+		jumps.smallJump();
+		jumps.bigJump();
+		up.moveUP();
+		Engine.Run(0.5f);
+		up.moveUP();
+		Engine.Run(1.05f);
+		Assert.Equal(4.5f, jumps.dog.position.x, 3);
+		Assert.Equal(10, up.outer.position.z, 3);
+	}
+
+	[Fact]
+	public void CubeLevel36WinsAtTheFinish()
+	{
+		var rider = Ride<BlockFinishTrigger>("level36");
+		Cube(rider);
+		Finish(rider, 36);
+	}
+
+	static void Fall(dynamic rider)
+	{
+		var cube = Cube(rider);
+		Scene.Hits(rider, "BLOCK 1", 1);
+		Assert.False(Scene.Shown(rider.menu));
+		Scene.Hit(cube, Scene.Make("away", null, 20));
+		Assert.Null(rider.outer.parent);
+		Scene.Hits(rider, "BLOCK 2", 1);
+		Assert.Equal(3, GameObject.Find("splash(Clone)").transform.position.y);
+		Assert.False(Scene.Shown(rider.outer) || Scene.Shown(rider.button));
+		Assert.True(Scene.Shown(rider.menu) && Scene.Shown(rider.fallen));
+	}
+
+	[Fact]
+	public void BlockIsHarmlessWhileRidingACubeAndFatalOffIt()
+	{
+		Fall(Ride<hit15temp>("level15"));
+		Fall(Ride<BlockFinishTrigger>("level36"));
+	}
+
+	static void Passes(Component killer, System.Action lowered)
+	{
+		var template = Scene.Make("road");
+		Scene.Box(Scene.Make(killer is kill15 ? "center" : "CUBE", template));
+		Object.Instantiate(template, new Vector3(0, 0, 20), Quaternion.Euler(0, 0, 0));
+		Scene.Box(killer.transform).position = new Vector3(0, 0, 20);
+		Engine.Frame();
+		killer.transform.position = Vector3.back;
+		Engine.Frame();
+		lowered();
+		Assert.NotNull(GameObject.Find("road(Clone)"));
+		Engine.Run(killer is kill15 ? 1 : 5);
+		Assert.Null(GameObject.Find("road(Clone)"));
+		Assert.NotNull(GameObject.Find("road"));
+	}
+
+	[Fact]
+	public void CubeLevelBuildsCentresAndClearsCubes()
+	{
+		Scene.Load("level15");
+		var maker = Scene.Add<basemaker15>();
+		Scene.Box(maker.transform);
+		var dog = Scene.Thing("DOG", 10);
+		Engine.Frame();
+		Scene.Hit(dog, maker.transform);
+		var made = GameObject.Find("MAKE(Clone)").transform;
+		Assert.True(made.position.x >= 2);
+		Assert.Equal(1, Scene.Count("MAKE(Clone)"));
+		Assert.InRange(Scene.Count("box(Clone)"), 0, 5);
+		foreach (var box in UnityEngine.Object.FindObjectsOfType<Transform>())
+			if (box.name == "box(Clone)")
+				Assert.InRange(box.position.x, 2, made.position.x - 1);
+
+		var cube = Scene.Make("cube", null, 7, 3, 2);
+		var center = Scene.Add<center15>("center", cube);
+		Scene.Box(center.transform);
+		center.Dog.position = new Vector3(1, 1, 1);
+		Scene.Hit(Scene.Thing("DOG 2", 20), center.transform);
+		Assert.Equal(new[] { 7f, 0, 0 }, new[] { center.Dog.position.x, center.Dog.position.y, center.Dog.position.z });
+
+		maker15.cubeno = 4;
+		Passes(Scene.Add<kill15>(), () => Assert.Equal(3, maker15.cubeno));
+	}
+
+	[Fact]
+	public void TurnLevel17TurnsTheDogAndFlagsItOutsideAfterHalfASecond()
+	{
+		Scene.Load("level17");
+		var turns = Scene.Add<controller17>();
+		var speaker = Scene.Speaker(turns);
+		Engine.Frame();
+		turns.button();
+		Assert.Equal(90, turns.dogouter.eulerAngles.y, 1);
+		turns.button();
+		Assert.Equal(0, turns.dogouter.eulerAngles.y, 1);
+		Assert.Equal(new[] { turns.click1, turns.click2 }, speaker.played);
+
+		var track = Scene.Add<collid17>();
+		Scene.Box(track.transform);
+		var outer = Scene.Thing("DOG OUTER", 5);
+		var away = Scene.Make("away", null, 5);
+		Engine.Frame();
+		Scene.Hit(outer, track.transform);
+		Scene.Hit(outer, away);
+		Engine.Run(0.3f);
+		Scene.Hit(outer, track.transform);
+		Engine.Run(0.5f);
+		Assert.False(collid17.kills);
+		Scene.Hit(outer, away);
+		Engine.Run(0.5f);
+		Assert.True(collid17.kills);
+
+		maker17.cubeno = 2;
+		Passes(Scene.Add<kill17>(), () => Assert.Equal(1, maker17.cubeno));
+	}
+
+	static dynamic River<T>() where T : Component
+	{
+		dynamic river = Scene.Add<T>();
+		Scene.Box(river.transform);
+		river.cam.parent = river.dogouter;
+		Engine.Frame();
+		return river;
+	}
+
+	static void Stars(dynamic river)
+	{
+		Scene.Hits(river, "KILLABLE STAR", 24);
+		Engine.Run(1);
+		Assert.Equal("24", river.score.text);
+		Assert.Null(GameObject.Find("KILLABLE STAR"));
+		Assert.False(Scene.Shown(river.menu));
+		Scene.Hits(river, "KILLABLE STAR", 1);
+		Assert.Equal("25", river.score.text);
+		Assert.Null(river.cam.parent);
+		Assert.False(Scene.Shown(river.dogouter));
+	}
+
+	[Fact]
+	public void RiverLevelSpawnsRocksAndStarsAndIsWonOnTheTwentyFifthStar()
+	{
+		Scene.Load("level20");
+		var rig = Scene.Add<move20>("rig");
+		Engine.Run(1);
+		Assert.Equal(3, rig.transform.position.z, 1);
+		Assert.Equal(3, rig.water.position.z, 1);
+		Assert.Same(rig.transform, rig.CameraPivot.parent);
+		Assert.Equal(20, Scene.Count("rock(Clone)"));
+		var things = UnityEngine.Object.FindObjectsOfType<Transform>();
+		foreach (var star in things)
+			if (star.name == "star(Clone)")
+				Assert.Contains(things, rock => rock.name == "rock(Clone)" && rock.position.x == star.position.x && Mathf.Abs(star.position.z - rock.position.z - 6.5f) < 0.01f);
+		foreach (var rock in things)
+			if (rock.name == "rock(Clone)")
+				Assert.Contains(rock.position.x, new[] { -3f, 0, 3 });
+
+		var river = River<game20>();
+		Stars(river);
+		Scene.Won(river.menu, river.victory, river.cointext, river.rwdtext, 21);
+	}
+
+	[Fact]
+	public void RiverLevelIsLostOnARock()
+	{
+		Scene.Load("level20");
+		var river = River<game20>();
+		river.transform.position = new Vector3(0, 1, 0);
+		Scene.Hits(river, "KILLABLE ROCK(Clone)", 1);
+		Assert.Equal(1.6f, GameObject.Find("splash(Clone)").transform.position.y, 3);
+		Assert.False(Scene.Shown(river.dogouter));
+		Assert.True(Scene.Shown(river.menu) && Scene.Shown(river.fallen));
+	}
+
+	[Fact]
+	public void RiverWallsRepeatAndPassedClonesAreCleared()
+	{
+		Scene.Load("level20");
+		var wall = Scene.Add<wallMaker20>("wall");
+		Scene.Box(wall.transform);
+		Engine.Frame();
+		Scene.Hits(wall, "DOG", 1);
+		Assert.Equal("WALL", wall.name);
+		var copy = GameObject.Find("WALL(Clone)").transform;
+		Assert.Equal(40, copy.position.z);
+		Assert.NotNull(copy.GetComponent<wallMaker20>());
+
+		var killer = Scene.Add<killAll20>();
+		Scene.Box(killer.transform).position = new Vector3(0, 0, -50);
+		move20.rockno = 5;
+		var rock = Scene.Thing("KILLABLE ROCK", 0, 0, -20);
+		Scene.Hit(rock, killer.transform);
+		Scene.Hit(copy, killer.transform);
+		Scene.Hits(killer, "KILLABLE STAR(Clone)", 1);
+		Assert.Null(GameObject.Find("WALL(Clone)"));
+		Assert.Null(GameObject.Find("KILLABLE STAR(Clone)"));
+		Assert.NotNull(GameObject.Find("KILLABLE ROCK"));
+		Assert.Equal(4, move20.rockno);
+	}
+
+	[Fact]
+	public void RiverLevel40PaysEveryWinAndUnlocksNothing()
+	{
+		Scene.Load("level40");
+		Stars(River<game40>());
+		Application.LoadLevel("level40");
+		var river = River<game40>();
+		Stars(river);
+		Assert.True(Scene.Shown(river.menu) && Scene.Shown(river.victory));
+		Assert.Equal(50, Scene.Saved("coin"));
+		Assert.Equal("50", river.cointext.text);
+		Assert.Equal(0, Scene.Saved("lvl"));
+	}
 }
