@@ -37,8 +37,7 @@ public class DogRunnerControlsLevel : MonoBehaviour
     public Transform patty;
 
     /// <summary>
-    /// Static, so other scripts can read it without a reference. Start clears it because static
-    /// values outlive a scene reload. It is set on a win as well as on a death.
+    /// Left unused: this level sets DogRunnerLevel.death, the flag that control11 reads.
     /// </summary>
     [System.NonSerialized]
     public static bool death;
@@ -47,7 +46,7 @@ public class DogRunnerControlsLevel : MonoBehaviour
     {
         cointext.text = RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt("coin", 0));
         rwdtext.text = "0";
-        death = false;
+        DogRunnerLevel.death = false;
         score.gameObject.active = true;
         scoreCount = 0;
     }
@@ -66,7 +65,7 @@ public class DogRunnerControlsLevel : MonoBehaviour
             fallen.gameObject.active = true;
             // The controls are hidden so no more input arrives once the run has ended.
             controls.gameObject.active = false;
-            death = true;
+            DogRunnerLevel.death = true;
         }
 
         // Each platform trigger spawns the next piece 72 units further along z. For example, a
@@ -112,7 +111,7 @@ public class DogRunnerControlsLevel : MonoBehaviour
                 // The dog's animation stops and death is set, marking the run as over after a win.
                 patty = dogRoot.Find("D");
                 patty.GetComponent<Animation>().Stop();
-                death = true;
+                DogRunnerLevel.death = true;
             }
         }
     }

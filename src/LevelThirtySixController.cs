@@ -9,6 +9,9 @@ public class LevelThirtySixController : UnityEngine.MonoBehaviour
 	public UnityEngine.Transform foot;
 	public UnityEngine.Transform foot2;
 	public UnityEngine.Transform patty;
+	/// <summary>
+	/// Left unused: this level sets LevelSixteenController.isGameOver, the flag that button16 reads.
+	/// </summary>
 	[System.NonSerialized]
 	public static bool isGameOver;
 	public UnityEngine.Transform menu;
@@ -25,7 +28,7 @@ public class LevelThirtySixController : UnityEngine.MonoBehaviour
 	{
 		this.cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, UnityEngine.PlayerPrefs.GetInt("coin", 0));
 		this.rwdtext.text = "0";
-		LevelThirtySixController.isGameOver = false;
+		LevelSixteenController.isGameOver = false;
 		((UnityEngine.Component)this.map).gameObject.active = true;
 		((UnityEngine.Component)this.timerText).gameObject.active = true;
 		((UnityEngine.Component)this.buttons).gameObject.active = true;
@@ -51,7 +54,7 @@ public class LevelThirtySixController : UnityEngine.MonoBehaviour
 				((UnityEngine.Component)this.map).gameObject.active = false;
 				((UnityEngine.Component)this.timerText).gameObject.active = false;
 				((UnityEngine.Component)this.buttons).gameObject.active = false;
-				LevelThirtySixController.isGameOver = true;
+				LevelSixteenController.isGameOver = true;
 				// Requires a child named "D" that has an Animation component.
 				this.patty = ((UnityEngine.Component)this).transform.Find("D");
 				((UnityEngine.Animation)((UnityEngine.Component)this.patty).GetComponent(typeof(UnityEngine.Animation))).Stop();
@@ -94,7 +97,7 @@ public class LevelThirtySixController : UnityEngine.MonoBehaviour
 				((UnityEngine.Component)this.map).gameObject.active = false;
 				((UnityEngine.Component)this.timerText).gameObject.active = false;
 				((UnityEngine.Component)this.buttons).gameObject.active = false;
-				LevelThirtySixController.isGameOver = true;
+				LevelSixteenController.isGameOver = true;
 				this.patty = ((UnityEngine.Component)this).transform.Find("D");
 				((UnityEngine.Animation)((UnityEngine.Component)this.patty).GetComponent(typeof(UnityEngine.Animation))).Stop();
 				((UnityEngine.Component)this.foot).gameObject.active = false;

@@ -170,11 +170,18 @@ public class RunnerTests
 	}
 
 	[Fact]
-	public void PlatformLevel31WinsAndHidesItsControls()
+	public void PlatformLevel31WinsHidesItsControlsAndEndsTheirPresses()
 	{
+		DogRunnerLevel.death = true;
 		var runner = Platforms<DogRunnerControlsLevel>("level31");
+		var slides = Scene.Add<control11>();
+		var slide = slides.dog.gameObject.AddComponent<Animation>();
+		slides.Left();
+		Assert.True(slide.IsPlaying("slideleft"));
 		Collect(runner, 32);
 		Assert.False(Scene.Shown(runner.controls));
+		slides.Right();
+		Assert.True(slide.IsPlaying("slideleft"));
 	}
 
 	static void Crash(dynamic runner)
@@ -192,7 +199,7 @@ public class RunnerTests
 		Crash(Platforms<DogRunnerLevel>("level11"));
 		var runner = Platforms<DogRunnerControlsLevel>("level31");
 		Crash(runner);
-		Assert.True(DogRunnerLevel.death && DogRunnerControlsLevel.death);
+		Assert.True(DogRunnerLevel.death);
 		Assert.False(Scene.Shown(runner.controls));
 	}
 
@@ -268,12 +275,21 @@ public class RunnerTests
 	}
 
 	[Fact]
-	public void KennelLevel37IsWonAtTheKennel()
+	public void KennelLevel37IsWonAtTheKennelAndStopsTheButtons()
 	{
+		LevelSixteenController.isGameOver = true;
 		var kennel = Kennel<LevelThirtySixController>("level37");
+		var buttons = Scene.Add<button16>();
+		Scene.Dog(buttons.doginner);
+		Engine.Frame();
+		buttons.forwardIN();
+		Engine.Run(1);
+		Assert.Equal(5, buttons.dogouter.position.z, 1);
 		Scene.Hits(kennel, "kennel", 1);
 		Ended(kennel, kennel.victory);
 		Scene.Won(kennel.menu, kennel.victory, kennel.cointext, kennel.rwdtext, 37);
+		Engine.Run(1);
+		Assert.Equal(5.1f, buttons.dogouter.position.z, 1);
 	}
 
 	[Fact]
