@@ -206,6 +206,7 @@ public class TapTests
 		Swipe(-100);
 		Assert.Equal(0, runner.position.x, 3);
 		EatMeat(runner, 20);
+		Assert.Null(GameObject.Find("MEAT"));
 		Assert.Equal(20, runner.GetComponent<AudioSource>().played.Count);
 		Assert.False(Scene.Shown(level.menu));
 		EatMeat(runner, 1);
