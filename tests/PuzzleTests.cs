@@ -51,6 +51,23 @@ public class PuzzleTests
 		Assert.False(Scene.Shown(memory.victory));
 	}
 
+	/// <summary>Presses the button that checks the pot holding the ball (button1 pot3, button2 pot1,
+	/// button3 pot2), or with a shift another one.</summary>
+	static void Pick(Transform ball, Transform[] pots, System.Action[] buttons, int shift = 0)
+	{
+		buttons[(System.Array.IndexOf(pots, ball.parent) + 1 + shift) % 3]();
+	}
+
+	static void Pick(L5script game, int shift = 0)
+	{
+		Pick(game.ball, new[] { game.pot1, game.pot2, game.pot3 }, new System.Action[] { game.button1, game.button2, game.button3 }, shift);
+	}
+
+	static void Pick(L24script game, int shift = 0)
+	{
+		Pick(game.ball, new[] { game.PotOne, game.PotTwo, game.PotThree }, new System.Action[] { game.button1, game.button2, game.button3 }, shift);
+	}
+
 	static L5script Shells(string level)
 	{
 		Scene.Load(level);
@@ -75,12 +92,7 @@ public class PuzzleTests
 		for (var round = 1; round <= 3; round++) {
 			Engine.Run(round == 1 ? 3.3f : 7.4f);
 			Assert.True(Scene.Shown(game.but1) && Scene.Shown(game.but2) && Scene.Shown(game.but3));
-			if (game.ball.parent == game.pot3)
-				game.button1();
-			else if (game.ball.parent == game.pot1)
-				game.button2();
-			else
-				game.button3();
+			Pick(game);
 			Engine.Run(3.9f);
 			Assert.False(Scene.Shown(game.txtRIGHT));
 			Engine.Run(0.2f);
@@ -109,12 +121,7 @@ public class PuzzleTests
 		var game = Shells24();
 		for (var round = 1; round <= 5; round++) {
 			Engine.Run(7.4f);
-			if (game.ball.parent == game.PotThree)
-				game.button1();
-			else if (game.ball.parent == game.PotOne)
-				game.button2();
-			else
-				game.button3();
+			Pick(game);
 			Engine.Run(6.1f);
 			Assert.Equal(round.ToString(), game.textScore.text);
 		}
@@ -126,10 +133,7 @@ public class PuzzleTests
 	{
 		var game = Shells("shells");
 		Engine.Run(7.4f);
-		if (game.ball.parent == game.pot3)
-			game.button2();
-		else
-			game.button1();
+		Pick(game, 1);
 		Engine.Run(4.1f);
 		Assert.True(Scene.Shown(game.txtWRONG) && game.DOG.Find("D").GetComponent<Animation>().IsPlaying("Eating"));
 		Assert.Equal("shells", Application.loadedLevelName);
@@ -138,10 +142,7 @@ public class PuzzleTests
 
 		var other = Shells24();
 		Engine.Run(7.4f);
-		if (other.ball.parent == other.PotOne)
-			other.button1();
-		else
-			other.button2();
+		Pick(other, 2);
 		Engine.Run(6.1f);
 		Assert.Equal("level24", Application.loadedLevelName);
 		Assert.Null(GameObject.Find("L24script"));
