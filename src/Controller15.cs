@@ -29,8 +29,8 @@ public class CONTROLLER15 : MonoBehaviour {
 			patty.GetComponent<Animation>().CrossFade("Jump");
 			StartCoroutine(jumpObject(dog, new Vector3(dog.transform.position.x, 0,0), new Vector3(dog.transform.position.x+4.5f,0,0), 1));
 			once=true;
+			StartCoroutine(timer());
 		}
-		StartCoroutine(timer());
 	
 	}
 
@@ -52,8 +52,8 @@ public class CONTROLLER15 : MonoBehaviour {
 			patty.GetComponent<Animation>().CrossFade("Jump");
 			StartCoroutine(jumpObject(dog, new Vector3(dog.transform.position.x, 0,0), new Vector3(dog.transform.position.x+9,0,0), 1));
 			once=true;
+			StartCoroutine(timer());
 		}
-		StartCoroutine(timer());
 
 	}
 

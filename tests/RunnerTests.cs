@@ -385,6 +385,16 @@ public class RunnerTests
 		Engine.Run(1.05f);
 		Assert.Equal(4.5f, jumps.dog.position.x, 3);
 		Assert.Equal(10, up.outer.position.z, 3);
+
+		jumps.smallJump();
+		Engine.Run(0.5f);
+		jumps.bigJump();
+		Engine.Run(0.55f);
+		jumps.bigJump();
+		Engine.Run(0.55f);
+		jumps.smallJump();
+		Engine.Run(1.05f);
+		Assert.Equal(4.5f + 4.5f + 9, jumps.dog.position.x, 3);
 	}
 
 	[Fact]
