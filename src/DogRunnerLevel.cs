@@ -88,7 +88,6 @@ public class DogRunnerLevel : MonoBehaviour
                 score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
             } else
             {
-                scoreCount++;
                 score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
                 menu.gameObject.active = true;
                 victory.gameObject.active = true;

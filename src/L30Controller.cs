@@ -181,9 +181,9 @@ public class L30Controller : MonoBehaviour {
 			this.GetComponent <AudioSource> ().PlayOneShot (rightAud);	
 			
 			ScoreCount +=1;
-			// Below 11 another pair is dealt. Otherwise the level ends as won and no new pair
+			// Below 10 another pair is dealt. Otherwise the level ends as won and no new pair
 			// appears.
-			if(ScoreCount < 11){ //change total score
+			if(ScoreCount < 10){ //change total score
 				score.text = string.Empty+ScoreCount;
 				quest();
 			}
@@ -289,6 +289,7 @@ public class L30Controller : MonoBehaviour {
 				quest();
 			}else{
 				
+				life.text = string.Empty+Lives;
 				menu.gameObject.active = true;
 				fallen.gameObject.active = true;
 				end = true;
@@ -326,6 +327,9 @@ public class L30Controller : MonoBehaviour {
 			}
 			else{
 				
+				score.text = string.Empty+ScoreCount;
+				score.gameObject.active = false;
+				life.gameObject.active = false;
 				menu.gameObject.active = true;
 				victory.gameObject.active = true;
 				
@@ -354,6 +358,7 @@ public class L30Controller : MonoBehaviour {
 				quest();
 			}else{
 				
+				life.text = string.Empty+Lives;
 				menu.gameObject.active = true;
 				fallen.gameObject.active = true;
 				end = true;

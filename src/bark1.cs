@@ -59,6 +59,7 @@ public class bark1 : MonoBehaviour {
 			this.textSce2.gameObject.active = false;
 			this.menu.gameObject.active = true;
 			this.fallen.gameObject.active = true;
+			this.calledOne = true;
 		}
 		yield return new WaitForSeconds(1);
 		this.CountdownValue--;

@@ -82,6 +82,7 @@ public virtual IEnumerator timer (){
         ((Component)textSce2).gameObject.active = false;
             ((Component)menu).gameObject.active = true;
             ((Component)fallen).gameObject.active = true;
+            calledOne = true;
         }
                 
         
@@ -113,8 +114,8 @@ public virtual void  Update (){
         if (Input.touchCount > 0)
         {
 
-            // calledOne is set true only when the bar fills, so this blocks further taps after the
-            // win starts.
+            // calledOne is set true when the bar fills or the time runs out, so this blocks
+            // further taps once the level has ended.
             if (Input.GetTouch(0).phase == TouchPhase.Began  && !calledOne)
             {
                 calledOne = false ;

@@ -38,12 +38,12 @@ public class button16 : MonoBehaviour {
 		if((isBackward ==a)&&(!LevelSixteenController.isGameOver)){
 			dogouter.Translate (Vector3.back * Time.deltaTime * 5);
 		}
-		if(isRight==a){
+		if((isRight==a) && (!LevelSixteenController.isGameOver)){
 			// Turns 3 degrees about the vertical axis each frame while held.
-			dogouter.Rotate(Time.deltaTime, 3,0 );
+			dogouter.Rotate(0, 3,0 );
 		}
 		if ((isLeft ==a) && (!LevelSixteenController.isGameOver)) {
-			dogouter.Rotate(Time.deltaTime,-3,0);
+			dogouter.Rotate(0,-3,0);
 		}
 	
 	}

@@ -20,14 +20,15 @@ public class collid17 : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other){
 		if(other.gameObject.name.StartsWith("DOG OUTER")){
+			StopAllCoroutines();
 			counter=false;
 			kills=false;
 		}
 	}
 
 	/// <summary>
-	/// Leaving starts a half-second check. Re-entering before then clears counter, so kills is set
-	/// only if the dog stays outside. The flags are static and shared.
+	/// Leaving starts a half-second check. Re-entering before then stops the check and clears
+	/// counter, so kills is set only if the dog stays outside. The flags are static and shared.
 	/// </summary>
 	void OnTriggerExit(Collider other){
 		if(other.gameObject.name.StartsWith("DOG OUTER")){

@@ -18,12 +18,12 @@ public class controller17 : MonoBehaviour {
 			GetComponent<AudioSource> ().PlayOneShot (click1);
 			// Each press turns the dog a quarter turn, alternating between +90 and -90 degrees
 			// about y, with a different click for each.
-			dogouter.transform.Rotate (Time.deltaTime, 90, 0);
+			dogouter.transform.Rotate (0, 90, 0);
 			isOpen=false;
 		}
 		else{
 			GetComponent<AudioSource> ().PlayOneShot (click2);
-			dogouter.transform.Rotate (Time.deltaTime, -90, 0);
+			dogouter.transform.Rotate (0, -90, 0);
 			isOpen=true;
 			
 		}

@@ -21,20 +21,20 @@ public class pauseMENU : UnityEngine.MonoBehaviour
 		{
 			((UnityEngine.Component)this.menu).gameObject.active = true;
 			((UnityEngine.Component)this.pauseMenu).gameObject.active = true;
-			// Freezes scaled time, which also stops the level countdown and this script's timer
-			// coroutine until timeScale is restored elsewhere.
+			// Freezes scaled time, which also stops the level countdown until timeScale is
+			// restored elsewhere.
 			UnityEngine.Time.timeScale = 0f;
 		}
 		else
 		{
 			((UnityEngine.Component)this.dialogue).gameObject.active = true;
-			// Uses scaled time, so if timeScale is 0 the dialogue stays visible.
+			// The timer runs in unscaled time, so the dialogue hides after 1 s even at timeScale 0.
 			this.StartCoroutine_Auto(this.timer());
 		}
 	}
 	public virtual System.Collections.IEnumerator timer()
 	{
-		yield return new UnityEngine.WaitForSeconds((float)1);
+		yield return new UnityEngine.WaitForSecondsRealtime((float)1);
 		((UnityEngine.Component)this.dialogue).gameObject.active = false;
 	}
 }

@@ -74,9 +74,10 @@ public class touchlistnerlevel2 : MonoBehaviour
         ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
         if (Physics.Raycast(ray, out hit) && (((UnityEngine.Object) hit.transform).name.StartsWith("spider_myOldOne")))
         {
-            // Requiring the Began phase means a held finger counts once, and the "(Clone)" suffix
-            // limits hits to spawned spiders, not the scene template.
-            if (Input.GetTouch(0).phase == TouchPhase.Began && (((UnityEngine.Object) hit.transform).name.EndsWith("(Clone)")))
+            // Requiring the Began phase means a held finger counts once, the "(Clone)" suffix
+            // limits hits to spawned spiders, not the scene template, and a spider already hit
+            // (its spider script disabled) counts no more.
+            if (Input.GetTouch(0).phase == TouchPhase.Began && (((UnityEngine.Object) hit.transform).name.EndsWith("(Clone)")) && ((spider) ((Component) hit.transform).GetComponent(typeof(spider))).enabled)
             {
                 ((Animation) ((Component) hit.transform).GetComponent(typeof(Animation))).CrossFade("hit2");
                 ((spider) ((Component) hit.transform).GetComponent(typeof(spider))).enabled = false;

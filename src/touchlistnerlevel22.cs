@@ -72,8 +72,9 @@ public class touchlistnerlevel22 : MonoBehaviour
         ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
         if (Physics.Raycast(ray, out hit) && (((UnityEngine.Object) hit.transform).name.StartsWith("spider_myOldOne")))
         {
-            // Began phase counts a tap once; "(Clone)" limits hits to spawned spiders.
-            if (Input.GetTouch(0).phase == TouchPhase.Began && (((UnityEngine.Object) hit.transform).name.EndsWith("(Clone)")))
+            // Began phase counts a tap once; "(Clone)" limits hits to spawned spiders; a spider
+            // already hit (its spider script disabled) counts no more.
+            if (Input.GetTouch(0).phase == TouchPhase.Began && (((UnityEngine.Object) hit.transform).name.EndsWith("(Clone)")) && ((spider) ((Component) hit.transform).GetComponent(typeof(spider))).enabled)
             {
                 ((Animation) ((Component) hit.transform).GetComponent(typeof(Animation))).CrossFade("hit2");
                 ((spider) ((Component) hit.transform).GetComponent(typeof(spider))).enabled = false;

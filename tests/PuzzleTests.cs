@@ -236,13 +236,13 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void HandsGameLeftRuleWinsOnlyAtElevenAndFiveMissesOrTimeLose()
+	public void HandsGameLeftRuleWinsAtTenAndFiveMissesOrTimeLose()
 	{
 		var game = Hands();
-		Judge(game, 0, 2, game.JudgeLeftRule, 10);
+		Judge(game, 0, 2, game.JudgeLeftRule, 9);
 		Assert.False(Scene.Shown(game.menu));
 		Judge(game, 2, 1, game.JudgeLeftRule, 1);
-		Assert.Equal("11", game.score.text);
+		Assert.Equal("10", game.score.text);
 		Assert.True(Scene.Shown(game.victory));
 
 		game = Hands();

@@ -140,7 +140,7 @@ public class RunnerTests
 		Assert.Equal(7, Scene.Count("effect(Clone)"));
 		Assert.False(Scene.Shown(runner.menu));
 		Scene.Hits(runner, "GAME(Clone)", 1);
-		Assert.Equal("9", runner.score.text);
+		Assert.Equal("8", runner.score.text);
 		Assert.Null(GameObject.Find("GAME(Clone)"));
 		Assert.False(runner.dogRoot.Find("D").GetComponent<Animation>().IsPlaying("run"));
 		Scene.Won(runner.menu, runner.victory, runner.cointext, runner.rwdtext, level);
@@ -260,6 +260,11 @@ public class RunnerTests
 		buttons.right();
 		Engine.Frame();
 		Assert.Equal(3, buttons.dogouter.eulerAngles.y, 1);
+		Engine.Run(1);
+		Assert.Equal(new Vector3(0, 183, 0), buttons.dogouter.eulerAngles);
+		buttons.forwardOUT();
+		buttons.left();
+		Engine.Run(1);
 		buttons.forwardOUT();
 		buttons.backwardIN();
 		Engine.Run(1);

@@ -10,6 +10,16 @@ public class TapTests
 		Engine.Frame();
 	}
 
+	/// <summary>Taps after the count ran out fill nothing and pay nothing.</summary>
+	static void TapAfterFailing(dynamic sit)
+	{
+		Assert.True(Scene.Shown(sit.fallen));
+		TapUntilFull(sit.SitBar);
+		Engine.Run(1.6f);
+		Assert.False(Scene.Shown(sit.victory));
+		Assert.Equal(0, Scene.Saved("lvl"));
+	}
+
 	[Fact]
 	public void SitLevelIsWonByTappingTheBarFull()
 	{
@@ -44,6 +54,7 @@ public class TapTests
 		Assert.Equal("0", sit.textSce.text);
 		Assert.True(Scene.Shown(sit.menu) && Scene.Shown(sit.fallen) && dog.IsPlaying("Idled"));
 		Assert.False(Scene.Shown(sit.victory) || Scene.Shown(sit.textSce));
+		TapAfterFailing(sit);
 
 		Scene.Load("level1");
 		PlayerPrefs.SetInt("lvl", 2);
@@ -58,7 +69,7 @@ public class TapTests
 	}
 
 	[Fact]
-	public void SitLevel21IsWonInFifteenSeconds()
+	public void SitLevel21IsWonInFifteenSecondsAndLostAfterThem()
 	{
 		Scene.Load("level21");
 		var sit = Scene.Add<bark21>();
@@ -68,6 +79,12 @@ public class TapTests
 		TapUntilFull(sit.SitBar);
 		Engine.Run(1.6f);
 		Scene.Won(sit.menu, sit.victory, sit.cointext, sit.rwdtext, 22);
+
+		Scene.Load("level21");
+		sit = Scene.Add<bark21>();
+		Scene.Dog(sit.pattyPARENT);
+		Engine.Run(15.1f);
+		TapAfterFailing(sit);
 	}
 
 	/// <summary>A camera looking down: a touch at (x, y) meets the ground at (x, 0, y).</summary>
@@ -89,6 +106,8 @@ public class TapTests
 	{
 		for (var i = 0; i < count; i++) {
 			var clone = (Transform)Object.Instantiate(template, new Vector3(i * 3, 0, 0), Quaternion.Euler(0, 0, 0));
+			Scene.Touch(TouchPhase.Began, i * 3, 0);
+			// A second tap on the spider just hit counts nothing.
 			Scene.Touch(TouchPhase.Began, i * 3, 0);
 			Assert.True(clone.GetComponent<Animation>().IsPlaying("hit2"));
 			Assert.False(clone.GetComponent<spider>().enabled);

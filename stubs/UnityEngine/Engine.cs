@@ -23,6 +23,7 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = Time.timeScale / 60;
 			Time.now += Time.deltaTime;
+			Time.unscaled += 1.0 / 60;
 			Input.NextFrame();
 			var behaviours = scene.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 			foreach (var behaviour in behaviours)
@@ -65,12 +66,19 @@ namespace UnityEngine
 		internal static Coroutine Begin(Coroutine routine)
 		{
 			if (routine.routine.MoveNext()) {
-				var wait = routine.routine.Current as WaitForSeconds;
-				routine.due = wait == null ? -1 : Time.now + wait.seconds;
+				var current = routine.routine.Current;
+				routine.realtime = current is WaitForSecondsRealtime;
+				routine.due = current is WaitForSeconds wait ? Time.now + wait.seconds
+					: current is WaitForSecondsRealtime real ? Time.unscaled + real.seconds : -1;
 				routine.frame = frame;
 				routines.Add(routine);
 			}
 			return routine;
+		}
+
+		internal static void Stop(MonoBehaviour owner)
+		{
+			routines.RemoveAll(routine => routine.owner == owner);
 		}
 
 		static void Resume()
@@ -79,7 +87,7 @@ namespace UnityEngine
 				var owner = routine.owner.gameObject;
 				if (owner.destroyed || !owner.active)
 					routines.Remove(routine);
-				else if (routine.due < 0 ? routine.frame < frame : Time.now + Tolerance >= routine.due) {
+				else if (routine.due < 0 ? routine.frame < frame : (routine.realtime ? Time.unscaled : Time.now) + Tolerance >= routine.due) {
 					routines.Remove(routine);
 					Begin(routine);
 				}
@@ -141,7 +149,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		internal static double now;
+		internal static double now, unscaled;
 
 		public static float deltaTime { get; internal set; }
 

@@ -150,6 +150,11 @@ namespace UnityEngine
 		{
 			return StartCoroutine(routine);
 		}
+
+		public void StopAllCoroutines()
+		{
+			Engine.Stop(this);
+		}
 	}
 
 	public sealed class Coroutine
@@ -157,6 +162,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal double due;
+		internal bool realtime;
 		internal int frame;
 	}
 
@@ -165,6 +171,17 @@ namespace UnityEngine
 		internal readonly float seconds;
 
 		public WaitForSeconds(float seconds)
+		{
+			this.seconds = seconds;
+		}
+	}
+
+	/// <summary>A wait in unscaled time, which runs on while timeScale is 0.</summary>
+	public sealed class WaitForSecondsRealtime
+	{
+		internal readonly float seconds;
+
+		public WaitForSecondsRealtime(float seconds)
 		{
 			this.seconds = seconds;
 		}
