@@ -17,7 +17,7 @@ public class BlockFinishTrigger : UnityEngine.MonoBehaviour {
 	public BlockFinishTrigger() {
 	}
 	public virtual void Start() {
-		cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)UnityEngine.PlayerPrefs.GetInt("coin", 0));
+		cointext.text = string.Empty + UnityEngine.PlayerPrefs.GetInt("coin", 0);
 		rwdtext.text = "0";
 		hit = false;
 	}
@@ -56,7 +56,7 @@ public class BlockFinishTrigger : UnityEngine.MonoBehaviour {
 					rwrd = UnityEngine.PlayerPrefs.GetInt("coin", 0);
 					rwrd += 25;
 					UnityEngine.PlayerPrefs.SetInt("coin", rwrd);
-					cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)rwrd);
+					cointext.text = string.Empty + rwrd;
 				}
 			}
 		}

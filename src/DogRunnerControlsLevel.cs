@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class DogRunnerControlsLevel : MonoBehaviour
@@ -44,7 +43,7 @@ public class DogRunnerControlsLevel : MonoBehaviour
 
     public virtual void Start()
     {
-        cointext.text = RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt("coin", 0));
+        cointext.text = string.Empty + PlayerPrefs.GetInt("coin", 0);
         rwdtext.text = "0";
         DogRunnerLevel.death = false;
         score.gameObject.active = true;
@@ -87,11 +86,11 @@ public class DogRunnerControlsLevel : MonoBehaviour
             // The 8th pickup wins the level and hides the controls.
             if (scoreCount < 8)
             {
-                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
-                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
+                score.text = string.Empty + scoreCount;
+                score.text = string.Empty + scoreCount;
             } else
             {
-                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
+                score.text = string.Empty + scoreCount;
                 menu.gameObject.active = true;
                 victory.gameObject.active = true;
                 controls.gameObject.active = false;
@@ -104,7 +103,7 @@ public class DogRunnerControlsLevel : MonoBehaviour
                     h = PlayerPrefs.GetInt("coin", 0);
                     h += 25;
                     PlayerPrefs.SetInt("coin", h);
-                    cointext.text = RuntimeServices.op_Addition(string.Empty, (object)h);
+                    cointext.text = string.Empty + h;
                 }
 
                 // The dog's animation stops and death is set, marking the run as over after a win.

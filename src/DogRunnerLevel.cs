@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class DogRunnerLevel : MonoBehaviour
@@ -43,7 +42,7 @@ public class DogRunnerLevel : MonoBehaviour
 
     public virtual void Start()
     {
-        cointext.text = RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt("coin", 0));
+        cointext.text = string.Empty + PlayerPrefs.GetInt("coin", 0);
         rwdtext.text = "0";
         death = false;
         score.gameObject.active = true;
@@ -84,11 +83,11 @@ public class DogRunnerLevel : MonoBehaviour
             // The 8th pickup wins the level.
             if (scoreCount < 8)
             {
-                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
-                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
+                score.text = string.Empty + scoreCount;
+                score.text = string.Empty + scoreCount;
             } else
             {
-                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
+                score.text = string.Empty + scoreCount;
                 menu.gameObject.active = true;
                 victory.gameObject.active = true;
                 // Unlocking level 12 and the 25-coin reward happen only on the first clear.
@@ -100,7 +99,7 @@ public class DogRunnerLevel : MonoBehaviour
                     h = PlayerPrefs.GetInt("coin", 0);
                     h += 25;
                     PlayerPrefs.SetInt("coin", h);
-                    cointext.text = RuntimeServices.op_Addition(string.Empty, (object)h);
+                    cointext.text = string.Empty + h;
                 }
 
                 // The dog's animation stops and death is set, marking the run as over after a win.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -37,7 +36,7 @@ public class L5script : MonoBehaviour
 	{
 		// The coin counter shows the stored total. The reward text starts at "0" until a
 		// first-time win.
-		cointext.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("coin", 0));
+		cointext.text = string.Empty + PlayerPrefs.GetInt("coin", 0);
 		rwdtext.text = "0";
 		L4finish = false;
 		called = false;
@@ -71,7 +70,7 @@ public class L5script : MonoBehaviour
 				num = PlayerPrefs.GetInt("coin", 0);
 				num += 25;
 				PlayerPrefs.SetInt("coin", num);
-				cointext.text = RuntimeServices.op_Addition(string.Empty, num);
+				cointext.text = string.Empty + num;
 				PlayerPrefs.SetInt("lvl", 5);
 			}
 			// Setting timeScale to 0 also freezes every WaitForSeconds coroutine still running on
@@ -291,7 +290,7 @@ public class L5script : MonoBehaviour
 			txtRIGHT.gameObject.active = true;
 			StartCoroutine(textTIMER());
 			score++;
-			textScore.text = RuntimeServices.op_Addition(string.Empty, score);
+			textScore.text = string.Empty + score;
 			// Update sees the flag on the next frame and sets timeScale to 0. The following scaled
 			// 2 s wait then never ends, so no new round starts after the third right pick.
 			if (score >= 3)
@@ -343,7 +342,7 @@ public class L5script : MonoBehaviour
 			txtRIGHT.gameObject.active = true;
 			StartCoroutine(textTIMER());
 			score++;
-			textScore.text = RuntimeServices.op_Addition(string.Empty, score);
+			textScore.text = string.Empty + score;
 			if (score >= 3)
 			{
 				L4finish = true;
@@ -390,7 +389,7 @@ public class L5script : MonoBehaviour
 			txtRIGHT.gameObject.active = true;
 			StartCoroutine(textTIMER());
 			score++;
-			textScore.text = RuntimeServices.op_Addition(string.Empty, score);
+			textScore.text = string.Empty + score;
 			if (score >= 3)
 			{
 				L4finish = true;

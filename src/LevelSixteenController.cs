@@ -24,7 +24,7 @@ public class LevelSixteenController : UnityEngine.MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		this.cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, UnityEngine.PlayerPrefs.GetInt("coin", 0));
+		this.cointext.text = string.Empty + UnityEngine.PlayerPrefs.GetInt("coin", 0);
 		this.rwdtext.text = "0";
 		LevelSixteenController.isGameOver = false;
 		((UnityEngine.Component)this.map).gameObject.active = true;
@@ -41,7 +41,7 @@ public class LevelSixteenController : UnityEngine.MonoBehaviour
 	{
 		if (this.secondsLeft > 0)
 		{
-			this.timerText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.secondsLeft);
+			this.timerText.text = string.Empty + this.secondsLeft;
 			this.secondsLeft--;
 			// The chain stops only when secondsLeft reaches 0. It keeps ticking after a victory,
 			// but the guard on menu then skips the lose screen.
@@ -97,7 +97,7 @@ public class LevelSixteenController : UnityEngine.MonoBehaviour
 					num += 25;
 					UnityEngine.PlayerPrefs.SetInt("coin", num);
 					// The display shows the new total, for example 130 stored coins becomes 155.
-					this.cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, num);
+					this.cointext.text = string.Empty + num;
 				}
 				((UnityEngine.Component)this.map).gameObject.active = false;
 				((UnityEngine.Component)this.timerText).gameObject.active = false;

@@ -26,7 +26,7 @@ public class LevelThirtySixController : UnityEngine.MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		this.cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, UnityEngine.PlayerPrefs.GetInt("coin", 0));
+		this.cointext.text = string.Empty + UnityEngine.PlayerPrefs.GetInt("coin", 0);
 		this.rwdtext.text = "0";
 		LevelSixteenController.isGameOver = false;
 		((UnityEngine.Component)this.map).gameObject.active = true;
@@ -40,7 +40,7 @@ public class LevelThirtySixController : UnityEngine.MonoBehaviour
 	{
 		if (this.secondsLeft > 0)
 		{
-			this.timerText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.secondsLeft);
+			this.timerText.text = string.Empty + this.secondsLeft;
 			this.secondsLeft--;
 			this.StartCoroutine_Auto(this.WaitOneSecond());
 		}
@@ -92,7 +92,7 @@ public class LevelThirtySixController : UnityEngine.MonoBehaviour
 					num = UnityEngine.PlayerPrefs.GetInt("coin", 0);
 					num += 25;
 					UnityEngine.PlayerPrefs.SetInt("coin", num);
-					this.cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, num);
+					this.cointext.text = string.Empty + num;
 				}
 				((UnityEngine.Component)this.map).gameObject.active = false;
 				((UnityEngine.Component)this.timerText).gameObject.active = false;

@@ -23,7 +23,7 @@ public class ScoreTargetTrigger : UnityEngine.MonoBehaviour {
 		Lives = 0;
 		Points = 0;
 		// Shows the saved coin total. PlayerPrefs gives 0 when no "coin" key has been stored yet.
-		cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)UnityEngine.PlayerPrefs.GetInt("coin", 0));
+		cointext.text = string.Empty + UnityEngine.PlayerPrefs.GetInt("coin", 0);
 		rwdtext.text = "0";
 	}
 	public virtual void Update() {
@@ -36,12 +36,12 @@ public class ScoreTargetTrigger : UnityEngine.MonoBehaviour {
 			// the else path.
 			if (Points < 24) {
 				Points++;
-				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("score:", (object)Points));
-				score.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Points);
+				UnityEngine.Debug.Log("score:" + Points);
+				score.text = string.Empty + Points;
 			} else {
 				Points++;
 				// The label keeps the final 25 even though Points is zeroed right after.
-				score.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Points);
+				score.text = string.Empty + Points;
 				Lives = 0;
 				Points = 0;
 				// This freezes time-based motion and physics, and nothing in this class restores
@@ -60,7 +60,7 @@ public class ScoreTargetTrigger : UnityEngine.MonoBehaviour {
 						rwrd = UnityEngine.PlayerPrefs.GetInt("coin", 0);
 						rwrd += 25;
 						UnityEngine.PlayerPrefs.SetInt("coin", rwrd);
-						cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)rwrd);
+						cointext.text = string.Empty + rwrd;
 					}
 				}
 			}
@@ -79,11 +79,11 @@ public class ScoreTargetTrigger : UnityEngine.MonoBehaviour {
 			// 3 and ends the run.
 			if (Lives < 2) {
 				Lives++;
-				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("life:", (object)Lives));
-				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Lives);
+				UnityEngine.Debug.Log("life:" + Lives);
+				life.text = string.Empty + Lives;
 			} else {
 				Lives++;
-				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Lives);
+				life.text = string.Empty + Lives;
 				UnityEngine.Time.timeScale = 0;
 				Lives = 0;
 				Points = 0;
@@ -99,11 +99,11 @@ public class ScoreTargetTrigger : UnityEngine.MonoBehaviour {
 			UnityEngine.Object.Instantiate(smoke, (UnityEngine.Vector3)new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), (UnityEngine.Quaternion)UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
 			if (Lives < 2) {
 				Lives++;
-				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("life:", (object)Lives));
-				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Lives);
+				UnityEngine.Debug.Log("life:" + Lives);
+				life.text = string.Empty + Lives;
 			} else {
 				Lives++;
-				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Lives);
+				life.text = string.Empty + Lives;
 				UnityEngine.Time.timeScale = 0;
 				Lives = 0;
 				Points = 0;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// RED and BLUE pickups count toward a win, and RB and RR hits count toward a loss. Either outcome
@@ -42,7 +41,7 @@ public class StarLifeLevel : MonoBehaviour
 
     public virtual void Start()
     {
-        cointext.text = RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt("coin", 0));
+        cointext.text = string.Empty + PlayerPrefs.GetInt("coin", 0);
         rwdtext.text = "0";
         lifeCount = 0;
         scoreCount = 0;
@@ -65,12 +64,12 @@ public class StarLifeLevel : MonoBehaviour
             if (scoreCount < 14)
             {
                 scoreCount++;
-                Debug.Log((object)RuntimeServices.op_Addition("score:", (object)scoreCount));
-                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
+                Debug.Log("score:" + scoreCount);
+                score.text = string.Empty + scoreCount;
             } else
             {
                 scoreCount++;
-                score.text = RuntimeServices.op_Addition(string.Empty, (object)scoreCount);
+                score.text = string.Empty + scoreCount;
                 // Both counters are reset after the label is set, so the screen keeps showing 15
                 // while the internal values restart from zero.
                 lifeCount = 0;
@@ -89,7 +88,7 @@ public class StarLifeLevel : MonoBehaviour
                     c = PlayerPrefs.GetInt("coin", 0);
                     c += 25;
                     PlayerPrefs.SetInt("coin", c);
-                    cointext.text = RuntimeServices.op_Addition(string.Empty, (object)c);
+                    cointext.text = string.Empty + c;
                 }
             }
 
@@ -113,12 +112,12 @@ public class StarLifeLevel : MonoBehaviour
             if (lifeCount < 2)
             {
                 lifeCount++;
-                Debug.Log((object)RuntimeServices.op_Addition("life:", (object)lifeCount));
-                life.text = RuntimeServices.op_Addition(string.Empty, (object)lifeCount);
+                Debug.Log("life:" + lifeCount);
+                life.text = string.Empty + lifeCount;
             } else
             {
                 lifeCount++;
-                life.text = RuntimeServices.op_Addition(string.Empty, (object)lifeCount);
+                life.text = string.Empty + lifeCount;
                 Time.timeScale = 0;
                 lifeCount = 0;
                 scoreCount = 0;
@@ -142,12 +141,12 @@ public class StarLifeLevel : MonoBehaviour
             if (lifeCount < 2)
             {
                 lifeCount++;
-                Debug.Log((object)RuntimeServices.op_Addition("life:", (object)lifeCount));
-                life.text = RuntimeServices.op_Addition(string.Empty, (object)lifeCount);
+                Debug.Log("life:" + lifeCount);
+                life.text = string.Empty + lifeCount;
             } else
             {
                 lifeCount++;
-                life.text = RuntimeServices.op_Addition(string.Empty, (object)lifeCount);
+                life.text = string.Empty + lifeCount;
                 // A timeScale of 0 freezes physics and time-based updates. Nothing in this script
                 // sets it back.
                 Time.timeScale = 0;

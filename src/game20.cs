@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class game20 : MonoBehaviour
@@ -33,7 +32,7 @@ public class game20 : MonoBehaviour
 
     public virtual void Start()
     {
-        cointext.text = RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt("coin", 0));
+        cointext.text = string.Empty + PlayerPrefs.GetInt("coin", 0);
         rwdtext.text = "0";
         starCount = 0;
     }
@@ -72,10 +71,10 @@ public class game20 : MonoBehaviour
             if (starCount < 25)
             {
                 yield return (object)new WaitForSeconds(1.0f);
-                score.text = RuntimeServices.op_Addition(string.Empty, (object)starCount);
+                score.text = string.Empty + starCount;
             } else
             {
-                score.text = RuntimeServices.op_Addition(string.Empty, (object)starCount);
+                score.text = string.Empty + starCount;
                 cam.parent = (Transform)null;
                 dogouter.gameObject.active = false;
                 menu.gameObject.active = true;
@@ -90,7 +89,7 @@ public class game20 : MonoBehaviour
                     cns = PlayerPrefs.GetInt("coin", 0);
                     cns += 25;
                     PlayerPrefs.SetInt("coin", cns);
-                    cointext.text = RuntimeServices.op_Addition(string.Empty, (object)cns);
+                    cointext.text = string.Empty + cns;
                 }
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class hit15temp : MonoBehaviour
@@ -36,7 +35,7 @@ public class hit15temp : MonoBehaviour
 
     public virtual void Start()
     {
-        cointext.text = RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt("coin", 0));
+        cointext.text = string.Empty + PlayerPrefs.GetInt("coin", 0);
         rwdtext.text = "0";
         hit = false;
     }
@@ -83,7 +82,7 @@ public class hit15temp : MonoBehaviour
                 c = PlayerPrefs.GetInt("coin", 0);
                 c += 25;
                 PlayerPrefs.SetInt("coin", c);
-                cointext.text = RuntimeServices.op_Addition(string.Empty, (object)c);
+                cointext.text = string.Empty + c;
             }
         }
     }

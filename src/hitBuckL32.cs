@@ -18,7 +18,7 @@ public class hitBuckL32 : UnityEngine.MonoBehaviour {
 	public hitBuckL32() {
 	}
 	public virtual void Start() {
-		cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)UnityEngine.PlayerPrefs.GetInt("coin", 0));
+		cointext.text = string.Empty + UnityEngine.PlayerPrefs.GetInt("coin", 0);
 		rwdtext.text = "0";
 		Points = 0;
 	}
@@ -32,12 +32,12 @@ public class hitBuckL32 : UnityEngine.MonoBehaviour {
 			// The 30th catch wins. The catch that finds Points at 29 takes the else path.
 			if (Points < 29) {
 				Points++;
-				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("score:", (object)Points));
-				score.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Points);
+				UnityEngine.Debug.Log("score:" + Points);
+				score.text = string.Empty + Points;
 			} else {
 				Points++;
 				clear.gameObject.active = true;
-				score.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Points);
+				score.text = string.Empty + Points;
 				// This zeroes only this component's Lives. The shared hitGround12.Lives keeps its
 				// count.
 				Lives = 0;
@@ -54,7 +54,7 @@ public class hitBuckL32 : UnityEngine.MonoBehaviour {
 						rwrd = UnityEngine.PlayerPrefs.GetInt("coin", 0);
 						rwrd += 25;
 						UnityEngine.PlayerPrefs.SetInt("coin", rwrd);
-						cointext.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)rwrd);
+						cointext.text = string.Empty + rwrd;
 					}
 				}
 			}
@@ -68,12 +68,12 @@ public class hitBuckL32 : UnityEngine.MonoBehaviour {
 			// the level. The 15th shows 15.
 			if (hitGround12.Lives < 14) {
 				hitGround12.Lives++;
-				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("life:", (object)hitGround12.Lives));
-				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)hitGround12.Lives);
+				UnityEngine.Debug.Log("life:" + hitGround12.Lives);
+				life.text = string.Empty + hitGround12.Lives;
 			} else {
 				hitGround12.Lives++;
 				clear.gameObject.active = false;
-				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)hitGround12.Lives);
+				life.text = string.Empty + hitGround12.Lives;
 				UnityEngine.Time.timeScale = 0;
 				hitGround12.Lives = 0;
 				Points = 0;

@@ -28,12 +28,12 @@ public class hitGround12 : UnityEngine.MonoBehaviour {
 			UnityEngine.Object.Destroy((UnityEngine.Object)other.gameObject);
 			if (Lives < 14) {
 				Lives++;
-				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("life:", (object)Lives));
-				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Lives);
+				UnityEngine.Debug.Log("life:" + Lives);
+				life.text = string.Empty + Lives;
 			} else {
 				Lives++;
 				clear.gameObject.active = false;
-				life.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Lives);
+				life.text = string.Empty + Lives;
 				UnityEngine.Time.timeScale = 0;
 				Lives = 0;
 				Points = 0;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class move3 : MonoBehaviour
@@ -35,7 +34,7 @@ public class move3 : MonoBehaviour
 	{
 		// Concatenating with an empty string shows the stored coin total as text, 0 when none is
 		// saved yet.
-		cointext.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("coin", 0));
+		cointext.text = string.Empty + PlayerPrefs.GetInt("coin", 0);
 		rwdtext.text = "0";
 		// Dead is static, so it is shared by every instance and must be cleared on each level
 		// load.
@@ -61,7 +60,7 @@ public class move3 : MonoBehaviour
 		{
 			this.numb++;
 			Destroy(other.gameObject);
-			Debug.Log(RuntimeServices.op_Addition("number=", this.numb));
+			Debug.Log("number=" + this.numb);
 			((AudioSource)transform.GetComponent(typeof(AudioSource))).Play();
 			// The 21st piece of food wins the level and stops the runner.
 			if (this.numb >= 21)
@@ -75,7 +74,7 @@ public class move3 : MonoBehaviour
 				// Each win adds 25 coins to the saved total, e.g. 40 becomes 65.
 				cns += 25;
 				PlayerPrefs.SetInt("coin", cns);
-				cointext.text = RuntimeServices.op_Addition(string.Empty, cns);
+				cointext.text = string.Empty + cns;
 				patty = transform.Find("D");
 				((Animation)patty.GetComponent(typeof(Animation))).Stop();
 				// The level is only raised, so replaying an earlier level never lowers saved

@@ -37,8 +37,8 @@ public class nameHIT : UnityEngine.MonoBehaviour
 		if (nameHIT.hitName.Equals("item 01"))
 		{
 			this.buyValue = UnityEngine.PlayerPrefs.GetInt("item01", 0);
-			UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("PATTY NAME:", nameHIT.hitName));
-			UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("value:", this.buyValue));
+			UnityEngine.Debug.Log("PATTY NAME:" + nameHIT.hitName);
+			UnityEngine.Debug.Log("value:" + this.buyValue);
 			if (this.buyValue == 0)
 			{
 				((UnityEngine.Component)this.buyButton).gameObject.active = true;
@@ -49,7 +49,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
 				// With "Dno" = 3 this builds "item 03". It only matches single-digit numbers, so a
 				// value of 10 or more gives "item 010" and never matches.
-				if (nameHIT.hitName == Boo.Lang.Runtime.RuntimeServices.op_Addition("item 0", this.selectedItemIndex))
+				if (nameHIT.hitName == "item 0" + this.selectedItemIndex)
 				{
 					((UnityEngine.Component)this.selectButton).gameObject.active = false;
 					UnityEngine.Debug.Log("selected");
@@ -74,7 +74,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 			{
 				((UnityEngine.Component)this.priceArr[2]).gameObject.active = false;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
-				if (nameHIT.hitName == Boo.Lang.Runtime.RuntimeServices.op_Addition("item 0", this.selectedItemIndex))
+				if (nameHIT.hitName == "item 0" + this.selectedItemIndex)
 				{
 					((UnityEngine.Component)this.selectButton).gameObject.active = false;
 					UnityEngine.Debug.Log("selected");
@@ -97,7 +97,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 			{
 				((UnityEngine.Component)this.priceArr[3]).gameObject.active = false;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
-				if (nameHIT.hitName == Boo.Lang.Runtime.RuntimeServices.op_Addition("item 0", this.selectedItemIndex))
+				if (nameHIT.hitName == "item 0" + this.selectedItemIndex)
 				{
 					((UnityEngine.Component)this.selectButton).gameObject.active = false;
 					UnityEngine.Debug.Log("selected");
@@ -120,7 +120,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 			{
 				((UnityEngine.Component)this.priceArr[4]).gameObject.active = false;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
-				if (nameHIT.hitName == Boo.Lang.Runtime.RuntimeServices.op_Addition("item 0", this.selectedItemIndex))
+				if (nameHIT.hitName == "item 0" + this.selectedItemIndex)
 				{
 					((UnityEngine.Component)this.selectButton).gameObject.active = false;
 					UnityEngine.Debug.Log("selected");
@@ -143,7 +143,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 			{
 				((UnityEngine.Component)this.priceArr[5]).gameObject.active = false;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
-				if (nameHIT.hitName == Boo.Lang.Runtime.RuntimeServices.op_Addition("item 0", this.selectedItemIndex))
+				if (nameHIT.hitName == "item 0" + this.selectedItemIndex)
 				{
 					((UnityEngine.Component)this.selectButton).gameObject.active = false;
 					UnityEngine.Debug.Log("selected");
@@ -166,7 +166,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 			{
 				((UnityEngine.Component)this.priceArr[6]).gameObject.active = false;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
-				if (nameHIT.hitName == Boo.Lang.Runtime.RuntimeServices.op_Addition("item 0", this.selectedItemIndex))
+				if (nameHIT.hitName == "item 0" + this.selectedItemIndex)
 				{
 					((UnityEngine.Component)this.selectButton).gameObject.active = false;
 					UnityEngine.Debug.Log("selected");
@@ -189,7 +189,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 			{
 				((UnityEngine.Component)this.priceArr[7]).gameObject.active = false;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
-				if (nameHIT.hitName == Boo.Lang.Runtime.RuntimeServices.op_Addition("item 0", this.selectedItemIndex))
+				if (nameHIT.hitName == "item 0" + this.selectedItemIndex)
 				{
 					((UnityEngine.Component)this.selectButton).gameObject.active = false;
 					UnityEngine.Debug.Log("selected");
@@ -207,7 +207,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void buy()
 	{
-		UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("ITEM ?? :: ", nameHIT.hitName));
+		UnityEngine.Debug.Log("ITEM ?? :: " + nameHIT.hitName);
 		if (nameHIT.hitName.Equals("item 02"))
 		{
 			// Prices rise per item: 150, 450, 750, 1250, 2275 and 2500 coins for items 02 to 07.
@@ -233,7 +233,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 				// PlayerPrefs memory until Unity saves them.
 				UnityEngine.PlayerPrefs.SetInt("item02", 1);
 				// Concatenating with an empty string turns the number into its display text.
-				this.coinText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.ourCoins);
+				this.coinText.text = string.Empty + this.ourCoins;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
 				((UnityEngine.Component)this.selectButton).gameObject.active = true;
 			}
@@ -253,7 +253,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 				this.ourCoins -= this.dogCost;
 				UnityEngine.PlayerPrefs.SetInt("coin", this.ourCoins);
 				UnityEngine.PlayerPrefs.SetInt("item03", 1);
-				this.coinText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.ourCoins);
+				this.coinText.text = string.Empty + this.ourCoins;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
 				((UnityEngine.Component)this.selectButton).gameObject.active = true;
 			}
@@ -273,7 +273,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 				this.ourCoins -= this.dogCost;
 				UnityEngine.PlayerPrefs.SetInt("coin", this.ourCoins);
 				UnityEngine.PlayerPrefs.SetInt("item04", 1);
-				this.coinText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.ourCoins);
+				this.coinText.text = string.Empty + this.ourCoins;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
 				((UnityEngine.Component)this.selectButton).gameObject.active = true;
 			}
@@ -293,7 +293,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 				this.ourCoins -= this.dogCost;
 				UnityEngine.PlayerPrefs.SetInt("coin", this.ourCoins);
 				UnityEngine.PlayerPrefs.SetInt("item05", 1);
-				this.coinText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.ourCoins);
+				this.coinText.text = string.Empty + this.ourCoins;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
 				((UnityEngine.Component)this.selectButton).gameObject.active = true;
 			}
@@ -313,7 +313,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 				this.ourCoins -= this.dogCost;
 				UnityEngine.PlayerPrefs.SetInt("coin", this.ourCoins);
 				UnityEngine.PlayerPrefs.SetInt("item06", 1);
-				this.coinText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.ourCoins);
+				this.coinText.text = string.Empty + this.ourCoins;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
 				((UnityEngine.Component)this.selectButton).gameObject.active = true;
 			}
@@ -333,7 +333,7 @@ public class nameHIT : UnityEngine.MonoBehaviour
 				this.ourCoins -= this.dogCost;
 				UnityEngine.PlayerPrefs.SetInt("coin", this.ourCoins);
 				UnityEngine.PlayerPrefs.SetInt("item07", 1);
-				this.coinText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.ourCoins);
+				this.coinText.text = string.Empty + this.ourCoins;
 				((UnityEngine.Component)this.buyButton).gameObject.active = false;
 				((UnityEngine.Component)this.selectButton).gameObject.active = true;
 			}

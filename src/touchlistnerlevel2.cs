@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
@@ -54,14 +52,14 @@ public class touchlistnerlevel2 : MonoBehaviour
 
     public virtual void Start()
     {
-        cointext.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("coin", 0));
+        cointext.text = string.Empty + PlayerPrefs.GetInt("coin", 0);
         rwdtext.text = "0";
-        Debug.Log((object) RuntimeServices.op_Addition("previous coins =", PlayerPrefs.GetInt("coin", 0)));
+        Debug.Log("previous coins =" + PlayerPrefs.GetInt("coin", 0));
         // Number of hits needed to clear the level; the on-screen counters are written from this
         // value.
         numb = 20;
-        textSce.text = RuntimeServices.op_Addition(string.Empty, numb);
-        textSce2.text = RuntimeServices.op_Addition(string.Empty, numb);
+        textSce.text = string.Empty + numb;
+        textSce2.text = string.Empty + numb;
         alldestroyL2 = false;
         called = false;
     }
@@ -91,8 +89,8 @@ public class touchlistnerlevel2 : MonoBehaviour
                 {
                     ((AudioSource) ((Component) ((Component) this).transform).GetComponent(typeof(AudioSource))).PlayOneShot(hitSound);
                     numb--;
-                    textSce.text = RuntimeServices.op_Addition(string.Empty, numb);
-                    textSce2.text = RuntimeServices.op_Addition(string.Empty, numb);
+                    textSce.text = string.Empty + numb;
+                    textSce2.text = string.Empty + numb;
                 }
                 else
                 {
@@ -108,7 +106,7 @@ public class touchlistnerlevel2 : MonoBehaviour
                         coinsEarned = PlayerPrefs.GetInt("coin", 0);
                         coinsEarned += 25;
                         PlayerPrefs.SetInt("coin", coinsEarned);
-                        cointext.text = RuntimeServices.op_Addition(string.Empty, coinsEarned);
+                        cointext.text = string.Empty + coinsEarned;
                     }
                 }
             }
@@ -134,7 +132,7 @@ public class touchlistnerlevel2 : MonoBehaviour
                 coinsEarned = PlayerPrefs.GetInt("coin", 0);
                 coinsEarned += 25;
                 PlayerPrefs.SetInt("coin", coinsEarned);
-                cointext.text = RuntimeServices.op_Addition(string.Empty, coinsEarned);
+                cointext.text = string.Empty + coinsEarned;
             }
         }
     }

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
@@ -53,13 +51,13 @@ public class touchlistnerlevel22 : MonoBehaviour
 
     public virtual void Start()
     {
-        cointext.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("coin", 0));
+        cointext.text = string.Empty + PlayerPrefs.GetInt("coin", 0);
         rwdtext.text = "0";
-        Debug.Log((object) RuntimeServices.op_Addition("previous coins =", PlayerPrefs.GetInt("coin", 0)));
+        Debug.Log("previous coins =" + PlayerPrefs.GetInt("coin", 0));
         // Hits needed to clear this level.
         numb = 25;
-        textSce.text = RuntimeServices.op_Addition(string.Empty, numb);
-        textSce2.text = RuntimeServices.op_Addition(string.Empty, numb);
+        textSce.text = string.Empty + numb;
+        textSce2.text = string.Empty + numb;
         touchlistnerlevel2.alldestroyL2 = false;
         called = false;
     }
@@ -87,8 +85,8 @@ public class touchlistnerlevel22 : MonoBehaviour
                 {
                     ((AudioSource) ((Component) ((Component) this).transform).GetComponent(typeof(AudioSource))).PlayOneShot(hitSound);
                     numb--;
-                    textSce.text = RuntimeServices.op_Addition(string.Empty, numb);
-                    textSce2.text = RuntimeServices.op_Addition(string.Empty, numb);
+                    textSce.text = string.Empty + numb;
+                    textSce2.text = string.Empty + numb;
                 }
                 else
                 {
@@ -104,7 +102,7 @@ public class touchlistnerlevel22 : MonoBehaviour
                         coinsEarned = PlayerPrefs.GetInt("coin", 0);
                         coinsEarned += 25;
                         PlayerPrefs.SetInt("coin", coinsEarned);
-                        cointext.text = RuntimeServices.op_Addition(string.Empty, coinsEarned);
+                        cointext.text = string.Empty + coinsEarned;
                     }
                 }
             }
@@ -128,7 +126,7 @@ public class touchlistnerlevel22 : MonoBehaviour
                 coinsEarned = PlayerPrefs.GetInt("coin", 0);
                 coinsEarned += 25;
                 PlayerPrefs.SetInt("coin", coinsEarned);
-                cointext.text = RuntimeServices.op_Addition(string.Empty, coinsEarned);
+                cointext.text = string.Empty + coinsEarned;
             }
         }
     }

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.Serialization;
 
@@ -31,7 +29,7 @@ public class unlocklevel : MonoBehaviour
         unlockedCount = 1;
         // Defaults to 0 when nothing is saved, so every lock stays shown.
         levelNumber = PlayerPrefs.GetInt("lvl", 0);
-        Debug.Log((object) RuntimeServices.op_Addition("Level number : ", levelNumber));
+        Debug.Log("Level number : " + levelNumber);
 
         locker();
     }
