@@ -64,13 +64,12 @@ public class L5script : MonoBehaviour
 			// unchanged.
 			if (PlayerPrefs.GetInt("lvl", 0) < 5)
 			{
-				int num;
-				num = default(int);
+				int coin;
 				rwdtext.text = "25+";
-				num = PlayerPrefs.GetInt("coin", 0);
-				num += 25;
-				PlayerPrefs.SetInt("coin", num);
-				cointext.text = string.Empty + num;
+				coin = PlayerPrefs.GetInt("coin", 0);
+				coin += 25;
+				PlayerPrefs.SetInt("coin", coin);
+				cointext.text = string.Empty + coin;
 				PlayerPrefs.SetInt("lvl", 5);
 			}
 			// Setting timeScale to 0 also freezes every WaitForSeconds coroutine still running on
@@ -93,14 +92,7 @@ public class L5script : MonoBehaviour
 		SpawnedMarker = (Transform)Instantiate(ind, new Vector3(ind.position.x, ind.position.y, ind.transform.position.z), Quaternion.Euler(270f, 0f, 0f));
 		SpawnedMarker.gameObject.active = true;
 		SpawnedMarker.parent = ball;
-		int num;
-		int num2 = num = 0;
-		Vector3 vector;
-		Vector3 vector2 = vector = SpawnedMarker.localPosition;
-		float num3;
-		vector2.x = num3 = num2;
-		Vector3 vector3;
-		SpawnedMarker.localPosition = vector3 = vector2;
+		SpawnedMarker.localPosition = new Vector3(0, SpawnedMarker.localPosition.y, SpawnedMarker.localPosition.z);
 		yield return new WaitForSeconds(4f);
 		((Animation)mix.GetComponent(typeof(Animation)))["exchange"].speed = 10f;
 		((Animation)mix.GetComponent(typeof(Animation))).CrossFade("exchange");
@@ -125,90 +117,24 @@ public class L5script : MonoBehaviour
 		pot3.localPosition = new Vector3(0f, 7f, 0f);
 		// The integer overload excludes the maximum, so rand is 1, 2 or 3.
 		rand = UnityEngine.Random.Range(1, 4);
-		int num;
-		Vector3 vector;
-		int num2;
-		Vector3 vector2;
-		int num3;
-		Vector3 vector3;
-		int num4;
-		Vector3 vector4;
-		int num5;
-		Vector3 vector5;
-		int num6;
-		Vector3 vector6;
 		if (rand == 1)
 		{
 			// The ball sits at local (0, 0, 1) inside its pot. randCHANGE uses the same offset so
 			// the ball looks unmoved when it changes parent.
 			ball.parent = pot1;
-			num = 0;
-			vector = ball.localPosition;
-			float num7;
-			vector.x = num7 = num;
-			Vector3 vector7;
-			ball.localPosition = vector7 = vector;
-			num2 = 0;
-			vector2 = ball.localPosition;
-			float num8;
-			vector2.y = num8 = num2;
-			Vector3 vector8;
-			ball.localPosition = vector8 = vector2;
-			num3 = 1;
-			vector3 = ball.localPosition;
-			float num9;
-			vector3.z = num9 = num3;
-			Vector3 vector9;
-			ball.localPosition = vector9 = vector3;
+			ball.localPosition = new Vector3(0, 0, 1);
 			StartCoroutine(randCHANGE(1));
 		}
 		else if (rand == 2)
 		{
 			ball.parent = pot2;
-			num4 = 0;
-			vector4 = ball.localPosition;
-			float num10;
-			vector4.x = num10 = num4;
-			Vector3 vector10;
-			ball.localPosition = vector10 = vector4;
-			num5 = 0;
-			vector5 = ball.localPosition;
-			float num11;
-			vector5.y = num11 = num5;
-			Vector3 vector11;
-			ball.localPosition = vector11 = vector5;
-			num6 = 1;
-			vector6 = ball.localPosition;
-			float num12;
-			vector6.z = num12 = num6;
-			Vector3 vector12;
-			ball.localPosition = vector12 = vector6;
+			ball.localPosition = new Vector3(0, 0, 1);
 			StartCoroutine(randCHANGE(2));
 		}
 		else if (rand == 3)
 		{
 			ball.parent = pot3;
-			int num13;
-			num = (num13 = 0);
-			vector = ball.localPosition;
-			float num14;
-			vector.x = num14 = num13;
-			Vector3 vector13;
-			ball.localPosition = vector13 = vector;
-			int num15;
-			num2 = (num15 = 0);
-			vector2 = ball.localPosition;
-			float num16;
-			vector2.y = num16 = num15;
-			Vector3 vector14;
-			ball.localPosition = vector14 = vector2;
-			int num17;
-			num3 = (num17 = 1);
-			vector3 = ball.localPosition;
-			float num18;
-			vector3.z = num18 = num17;
-			Vector3 vector15;
-			ball.localPosition = vector15 = vector3;
+			ball.localPosition = new Vector3(0, 0, 1);
 			StartCoroutine(randCHANGE(3));
 		}
 		StartCoroutine(cameracon());
@@ -225,14 +151,7 @@ public class L5script : MonoBehaviour
 		SpawnedMarker = (Transform)Instantiate(ind, new Vector3(ind.position.x, ind.position.y, ind.transform.position.z), Quaternion.Euler(270f, 0f, 0f));
 		SpawnedMarker.gameObject.active = true;
 		SpawnedMarker.parent = ball;
-		int num;
-		int num2 = num = 0;
-		Vector3 vector;
-		Vector3 vector2 = vector = SpawnedMarker.localPosition;
-		float num3;
-		vector2.x = num3 = num2;
-		Vector3 vector3;
-		SpawnedMarker.localPosition = vector3 = vector2;
+		SpawnedMarker.localPosition = new Vector3(0, SpawnedMarker.localPosition.y, SpawnedMarker.localPosition.z);
 		StartCoroutine(timer1());
 	}
 
@@ -244,14 +163,7 @@ public class L5script : MonoBehaviour
 		SpawnedMarker = (Transform)Instantiate(ind, new Vector3(ind.position.x, ind.position.y, ind.transform.position.z), Quaternion.Euler(270f, 0f, 0f));
 		SpawnedMarker.gameObject.active = true;
 		SpawnedMarker.parent = ball;
-		int num;
-		int num2 = num = 0;
-		Vector3 vector;
-		Vector3 vector2 = vector = SpawnedMarker.localPosition;
-		float num3;
-		vector2.x = num3 = num2;
-		Vector3 vector3;
-		SpawnedMarker.localPosition = vector3 = vector2;
+		SpawnedMarker.localPosition = new Vector3(0, SpawnedMarker.localPosition.y, SpawnedMarker.localPosition.z);
 		StartCoroutine(timer2());
 	}
 
@@ -263,14 +175,7 @@ public class L5script : MonoBehaviour
 		SpawnedMarker = (Transform)Instantiate(ind, new Vector3(ind.position.x, ind.position.y, ind.transform.position.z), Quaternion.Euler(270f, 0f, 0f));
 		SpawnedMarker.gameObject.active = true;
 		SpawnedMarker.parent = ball;
-		int num;
-		int num2 = num = 0;
-		Vector3 vector;
-		Vector3 vector2 = vector = SpawnedMarker.localPosition;
-		float num3;
-		vector2.x = num3 = num2;
-		Vector3 vector3;
-		SpawnedMarker.localPosition = vector3 = vector2;
+		SpawnedMarker.localPosition = new Vector3(0, SpawnedMarker.localPosition.y, SpawnedMarker.localPosition.z);
 		StartCoroutine(timer3());
 	}
 
@@ -313,22 +218,8 @@ public class L5script : MonoBehaviour
 		// the pet back toward the camera, then forces pitch 0 and yaw 180.
 		patty.LookAt(cam);
 		((Animation)patty.GetComponent(typeof(Animation))).Play("Idled");
-		int num;
-		int num2 = num = 0;
-		Vector3 vector;
-		Vector3 vector2 = vector = patty.eulerAngles;
-		float num3;
-		vector2.x = num3 = num2;
-		Vector3 vector3;
-		patty.eulerAngles = vector3 = vector2;
-		int num4;
-		int num5 = num4 = 180;
-		Vector3 vector4;
-		Vector3 vector5 = vector4 = patty.eulerAngles;
-		float num6;
-		vector5.y = num6 = num5;
-		Vector3 vector6;
-		patty.eulerAngles = vector6 = vector5;
+		patty.eulerAngles = new Vector3(0, patty.eulerAngles.y, patty.eulerAngles.z);
+		patty.eulerAngles = new Vector3(patty.eulerAngles.x, 180, patty.eulerAngles.z);
 	}
 
 	public virtual IEnumerator timer2()
@@ -360,22 +251,8 @@ public class L5script : MonoBehaviour
 		}
 		patty.LookAt(cam);
 		((Animation)patty.GetComponent(typeof(Animation))).Play("Idled");
-		int num;
-		int num2 = num = 0;
-		Vector3 vector;
-		Vector3 vector2 = vector = patty.eulerAngles;
-		float num3;
-		vector2.x = num3 = num2;
-		Vector3 vector3;
-		patty.eulerAngles = vector3 = vector2;
-		int num4;
-		int num5 = num4 = 180;
-		Vector3 vector4;
-		Vector3 vector5 = vector4 = patty.eulerAngles;
-		float num6;
-		vector5.y = num6 = num5;
-		Vector3 vector6;
-		patty.eulerAngles = vector6 = vector5;
+		patty.eulerAngles = new Vector3(0, patty.eulerAngles.y, patty.eulerAngles.z);
+		patty.eulerAngles = new Vector3(patty.eulerAngles.x, 180, patty.eulerAngles.z);
 	}
 
 	public virtual IEnumerator timer3()
@@ -407,22 +284,8 @@ public class L5script : MonoBehaviour
 		}
 		patty.LookAt(cam);
 		((Animation)patty.GetComponent(typeof(Animation))).Play("Idled");
-		int num;
-		int num2 = num = 0;
-		Vector3 vector;
-		Vector3 vector2 = vector = patty.eulerAngles;
-		float num3;
-		vector2.x = num3 = num2;
-		Vector3 vector3;
-		patty.eulerAngles = vector3 = vector2;
-		int num4;
-		int num5 = num4 = 180;
-		Vector3 vector4;
-		Vector3 vector5 = vector4 = patty.eulerAngles;
-		float num6;
-		vector5.y = num6 = num5;
-		Vector3 vector6;
-		patty.eulerAngles = vector6 = vector5;
+		patty.eulerAngles = new Vector3(0, patty.eulerAngles.y, patty.eulerAngles.z);
+		patty.eulerAngles = new Vector3(patty.eulerAngles.x, 180, patty.eulerAngles.z);
 	}
 
 	/// <summary>
@@ -448,86 +311,17 @@ public class L5script : MonoBehaviour
 		if (h == 1)
 		{
 			ball.parent = pot2;
-			int num;
-			int num2 = num = 0;
-			Vector3 vector;
-			Vector3 vector2 = vector = ball.localPosition;
-			float num3;
-			vector2.x = num3 = num2;
-			Vector3 vector3;
-			ball.localPosition = vector3 = vector2;
-			int num4;
-			int num5 = num4 = 0;
-			Vector3 vector4;
-			Vector3 vector5 = vector4 = ball.localPosition;
-			float num6;
-			vector5.y = num6 = num5;
-			Vector3 vector6;
-			ball.localPosition = vector6 = vector5;
-			int num7;
-			int num8 = num7 = 1;
-			Vector3 vector7;
-			Vector3 vector8 = vector7 = ball.localPosition;
-			float num9;
-			vector8.z = num9 = num8;
-			Vector3 vector9;
-			ball.localPosition = vector9 = vector8;
+			ball.localPosition = new Vector3(0, 0, 1);
 		}
 		else if (h == 2)
 		{
 			ball.parent = pot3;
-			int num10;
-			int num11 = num10 = 0;
-			Vector3 vector10;
-			Vector3 vector11 = vector10 = ball.localPosition;
-			float num12;
-			vector11.x = num12 = num11;
-			Vector3 vector12;
-			ball.localPosition = vector12 = vector11;
-			int num13;
-			int num14 = num13 = 0;
-			Vector3 vector13;
-			Vector3 vector14 = vector13 = ball.localPosition;
-			float num15;
-			vector14.y = num15 = num14;
-			Vector3 vector15;
-			ball.localPosition = vector15 = vector14;
-			int num16;
-			int num17 = num16 = 1;
-			Vector3 vector16;
-			Vector3 vector17 = vector16 = ball.localPosition;
-			float num18;
-			vector17.z = num18 = num17;
-			Vector3 vector18;
-			ball.localPosition = vector18 = vector17;
+			ball.localPosition = new Vector3(0, 0, 1);
 		}
 		else if (h == 3)
 		{
 			ball.parent = pot1;
-			int num19;
-			int num20 = num19 = 0;
-			Vector3 vector19;
-			Vector3 vector20 = vector19 = ball.localPosition;
-			float num21;
-			vector20.x = num21 = num20;
-			Vector3 vector21;
-			ball.localPosition = vector21 = vector20;
-			int num22;
-			int num23 = num22 = 0;
-			Vector3 vector22;
-			Vector3 vector23 = vector22 = ball.localPosition;
-			float num24;
-			vector23.y = num24 = num23;
-			Vector3 vector24;
-			ball.localPosition = vector24 = vector23;
-			int num25;
-			int num26 = num25 = 1;
-			Vector3 vector25;
-			Vector3 vector26 = vector25 = ball.localPosition;
-			float num27;
-			vector26.z = num27 = num26;
-			Vector3 vector27;
-			ball.localPosition = vector27 = vector26;
+			ball.localPosition = new Vector3(0, 0, 1);
 		}
 	}
 }
