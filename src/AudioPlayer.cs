@@ -25,11 +25,11 @@ public class AudioPlayer : MonoBehaviour {
 			// Flag is cleared before playing so each request yields one sound; several requests in
 			// one frame merge into one.
 			AudioPlayer.goodcall = false;
-			((AudioSource)this.transform.GetComponent(typeof(AudioSource))).PlayOneShot(this.good);
+			this.transform.GetComponent<AudioSource>().PlayOneShot(this.good);
 		}
 		if (AudioPlayer.badcall == requested) {
 			AudioPlayer.badcall = false;
-			((AudioSource)this.transform.GetComponent(typeof(AudioSource))).PlayOneShot(this.BadClip);
+			this.transform.GetComponent<AudioSource>().PlayOneShot(this.BadClip);
 		}
 	}
 

@@ -24,24 +24,24 @@ public class BlockFinishTrigger : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 	}
 	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
-		if (((UnityEngine.Object)other.gameObject).name.Equals("Cube")) {
+		if (other.gameObject.name.Equals("Cube")) {
 			hit = true;
 			// Parenting makes outer follow the Cube until OnTriggerExit detaches it.
 			outer.parent = other.transform;
-		} else if (((UnityEngine.Object)other.gameObject).name.StartsWith("BLOCK")) {
+		} else if (other.gameObject.name.StartsWith("BLOCK")) {
 			if (!hit) {
 				button.gameObject.active = false;
 				// Detaching the rig leaves the camera in place instead of following the fall.
 				CameraRig.parent = null;
 				outer.gameObject.active = false;
 				// The splash spawns one unit below this object, so at y = 4 it appears at y = 3.
-				SplashInstance = (UnityEngine.Transform)(UnityEngine.Transform)UnityEngine.Object.Instantiate(splash, (UnityEngine.Vector3)new UnityEngine.Vector3(this.transform.position.x, this.transform.position.y - 1, this.transform.position.z), (UnityEngine.Quaternion)UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+				SplashInstance = (UnityEngine.Transform)UnityEngine.Object.Instantiate(splash, new UnityEngine.Vector3(this.transform.position.x, this.transform.position.y - 1, this.transform.position.z), UnityEngine.Quaternion.Euler(0, 0, 0));
 				SplashInstance.gameObject.active = true;
 				this.menu.gameObject.active = true;
 				fallen.gameObject.active = true;
 			}
 		}
-		if (((UnityEngine.Object)other.gameObject).name.StartsWith("FINISH")) {
+		if (other.gameObject.name.StartsWith("FINISH")) {
 			// Setting hit means a later "BLOCK" contact is not taken as a fall after finishing.
 			hit = true;
 			button.gameObject.active = false;
@@ -51,7 +51,7 @@ public class BlockFinishTrigger : UnityEngine.MonoBehaviour {
 			if (UnityEngine.PlayerPrefs.GetInt("lvl", 0) < 36) {
 				UnityEngine.PlayerPrefs.SetInt("lvl", 36);
 				{
-					int rwrd = (int)default(int);
+					int rwrd = default(int);
 					rwdtext.text = "25+";
 					rwrd = UnityEngine.PlayerPrefs.GetInt("coin", 0);
 					rwrd += 25;
@@ -62,7 +62,7 @@ public class BlockFinishTrigger : UnityEngine.MonoBehaviour {
 		}
 	}
 	public virtual void OnTriggerExit(UnityEngine.Collider other) {
-		if (((UnityEngine.Object)other.gameObject).name.Equals("Cube")) {
+		if (other.gameObject.name.Equals("Cube")) {
 			outer.parent = null;
 			hit = false;
 		}

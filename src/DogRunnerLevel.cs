@@ -67,7 +67,7 @@ public class DogRunnerLevel : MonoBehaviour
         // Each platform trigger spawns the next piece 72 units further along z. For example, a
         // trigger at z=100 places one at z=172, so the track keeps growing ahead.
         if (other.gameObject.name.StartsWith("PLAT"))
-            UnityEngine.Object.Instantiate((UnityEngine.Object)platform, new Vector3(other.transform.position.x, other.transform.position.y,
+            UnityEngine.Object.Instantiate(platform, new Vector3(other.transform.position.x, other.transform.position.y,
                 other.transform.position.z+72), Quaternion.Euler(0, 0, 0));
         int h = default(int);
         // Only instantiated pickups count, because Instantiate adds the "(Clone)" suffix. An
@@ -75,10 +75,10 @@ public class DogRunnerLevel : MonoBehaviour
         if (other.gameObject.name.StartsWith("GAME") && other.gameObject.name.EndsWith("(Clone)"))
         {
             transform.GetComponent<AudioSource>().PlayOneShot(collect);
-            effectInstance = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)effect, new Vector3(other.transform.position.x, other.transform.position.y,
+            effectInstance = (Transform)UnityEngine.Object.Instantiate(effect, new Vector3(other.transform.position.x, other.transform.position.y,
                 other.transform.position.z), Quaternion.Euler(0, 0, 0));
             effectInstance.gameObject.active = true;
-            UnityEngine.Object.Destroy((UnityEngine.Object)other.gameObject);
+            UnityEngine.Object.Destroy(other.gameObject);
             scoreCount++;
             // The 8th pickup wins the level.
             if (scoreCount < 8)

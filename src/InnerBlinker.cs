@@ -23,9 +23,9 @@ public class InnerBlinker : MonoBehaviour
 
     public virtual IEnumerator ShowBriefly()
     {
-        ((Component) inner).gameObject.active = true;
+        inner.gameObject.active = true;
         yield return new WaitForSeconds(1);
-        ((Component) inner).gameObject.active = false;
+        inner.gameObject.active = false;
         // A new coroutine is started each phase instead of looping, so the chain keeps running
         // until the object is disabled.
         StartCoroutine(ShowAfterDelay());
@@ -34,7 +34,7 @@ public class InnerBlinker : MonoBehaviour
     public virtual IEnumerator ShowAfterDelay()
     {
         yield return new WaitForSeconds(2);
-        ((Component) inner).gameObject.active = true;
+        inner.gameObject.active = true;
         RestartCycle();
     }
 

@@ -49,7 +49,7 @@ public class L5script : MonoBehaviour
 		// The pet is looked up only after 1 s. The buttons that start the timer coroutines stay
 		// hidden for 7.3 s (4 + 1.3 + 2 in cameracon), so patty is set before it is used.
 		patty = DOG.transform.Find("D");
-		((Animation)patty.GetComponent(typeof(Animation))).Play("Idled");
+		patty.GetComponent<Animation>().Play("Idled");
 	}
 
 	public virtual void Update()
@@ -94,12 +94,12 @@ public class L5script : MonoBehaviour
 		SpawnedMarker.parent = ball;
 		SpawnedMarker.localPosition = new Vector3(0, SpawnedMarker.localPosition.y, SpawnedMarker.localPosition.z);
 		yield return new WaitForSeconds(4f);
-		((Animation)mix.GetComponent(typeof(Animation)))["exchange"].speed = 10f;
-		((Animation)mix.GetComponent(typeof(Animation))).CrossFade("exchange");
+		mix.GetComponent<Animation>()["exchange"].speed = 10f;
+		mix.GetComponent<Animation>().CrossFade("exchange");
 		yield return new WaitForSeconds(1.3f);
 		Debug.Log("dsadasd");
-		((Animation)mix.GetComponent(typeof(Animation)))["exchange"].speed = 10f;
-		((Animation)mix.GetComponent(typeof(Animation))).CrossFade("exchange");
+		mix.GetComponent<Animation>()["exchange"].speed = 10f;
+		mix.GetComponent<Animation>().CrossFade("exchange");
 		yield return new WaitForSeconds(2f);
 		but1.gameObject.active = true;
 		but2.gameObject.active = true;
@@ -184,7 +184,7 @@ public class L5script : MonoBehaviour
 		// button1 checks pot3, button2 checks pot1 and button3 checks pot2. The button order does
 		// not match the pot numbering.
 		patty.LookAt(pot3);
-		((Animation)patty.GetComponent(typeof(Animation))).Play("select 01");
+		patty.GetComponent<Animation>().Play("select 01");
 		yield return new WaitForSeconds(4f);
 		// A pot holds the ball only while the ball is parented to it, which raises its child
 		// count. The marker is parented to the ball, not the pot. A count of exactly 2 is taken as
@@ -208,7 +208,7 @@ public class L5script : MonoBehaviour
 		else
 		{
 			txtWRONG.gameObject.active = true;
-			((Animation)patty.GetComponent(typeof(Animation))).CrossFade("Eating");
+			patty.GetComponent<Animation>().CrossFade("Eating");
 			StartCoroutine(textTIMER());
 			yield return new WaitForSeconds(2f);
 			// A wrong pick reloads "level4", discarding this level's score.
@@ -217,7 +217,7 @@ public class L5script : MonoBehaviour
 		// This runs right after ballCON returns, because ballCON only starts coroutines. It turns
 		// the pet back toward the camera, then forces pitch 0 and yaw 180.
 		patty.LookAt(cam);
-		((Animation)patty.GetComponent(typeof(Animation))).Play("Idled");
+		patty.GetComponent<Animation>().Play("Idled");
 		patty.eulerAngles = new Vector3(0, patty.eulerAngles.y, patty.eulerAngles.z);
 		patty.eulerAngles = new Vector3(patty.eulerAngles.x, 180, patty.eulerAngles.z);
 	}
@@ -225,7 +225,7 @@ public class L5script : MonoBehaviour
 	public virtual IEnumerator timer2()
 	{
 		patty.LookAt(pot1);
-		((Animation)patty.GetComponent(typeof(Animation))).Play("select 01");
+		patty.GetComponent<Animation>().Play("select 01");
 		yield return new WaitForSeconds(4f);
 		if (pot1.transform.childCount == 2)
 		{
@@ -244,13 +244,13 @@ public class L5script : MonoBehaviour
 		else
 		{
 			txtWRONG.gameObject.active = true;
-			((Animation)patty.GetComponent(typeof(Animation))).CrossFade("Eating");
+			patty.GetComponent<Animation>().CrossFade("Eating");
 			StartCoroutine(textTIMER());
 			yield return new WaitForSeconds(2f);
 			Application.LoadLevel("level4");
 		}
 		patty.LookAt(cam);
-		((Animation)patty.GetComponent(typeof(Animation))).Play("Idled");
+		patty.GetComponent<Animation>().Play("Idled");
 		patty.eulerAngles = new Vector3(0, patty.eulerAngles.y, patty.eulerAngles.z);
 		patty.eulerAngles = new Vector3(patty.eulerAngles.x, 180, patty.eulerAngles.z);
 	}
@@ -258,7 +258,7 @@ public class L5script : MonoBehaviour
 	public virtual IEnumerator timer3()
 	{
 		patty.LookAt(pot2);
-		((Animation)patty.GetComponent(typeof(Animation))).CrossFade("select 01");
+		patty.GetComponent<Animation>().CrossFade("select 01");
 		yield return new WaitForSeconds(4f);
 		if (pot2.transform.childCount == 2)
 		{
@@ -277,13 +277,13 @@ public class L5script : MonoBehaviour
 		else
 		{
 			txtWRONG.gameObject.active = true;
-			((Animation)patty.GetComponent(typeof(Animation))).Play("Eating");
+			patty.GetComponent<Animation>().Play("Eating");
 			StartCoroutine(textTIMER());
 			yield return new WaitForSeconds(2f);
 			Application.LoadLevel("level4");
 		}
 		patty.LookAt(cam);
-		((Animation)patty.GetComponent(typeof(Animation))).Play("Idled");
+		patty.GetComponent<Animation>().Play("Idled");
 		patty.eulerAngles = new Vector3(0, patty.eulerAngles.y, patty.eulerAngles.z);
 		patty.eulerAngles = new Vector3(patty.eulerAngles.x, 180, patty.eulerAngles.z);
 	}

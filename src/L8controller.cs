@@ -110,7 +110,7 @@ public class L8controller : MonoBehaviour {
 			// Deactivating the card object is how the card shows as turned; the matching timer
 			// reactivates it on a miss.
 			Card1.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -123,7 +123,7 @@ public class L8controller : MonoBehaviour {
 				// the level.
 				if (funName1 == "b7")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -134,7 +134,7 @@ public class L8controller : MonoBehaviour {
 					// immediately.
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					// This handler starts the timer before taking the life; the others take it
@@ -156,7 +156,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card2.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -167,7 +167,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b8")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -176,7 +176,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -193,7 +193,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card3.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -204,7 +204,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b9")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -213,7 +213,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -230,7 +230,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card4.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -241,7 +241,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b10")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -250,7 +250,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -267,7 +267,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card5.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -278,7 +278,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b11")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -287,7 +287,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -304,7 +304,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card6.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -315,7 +315,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b12")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -324,7 +324,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -341,7 +341,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card7.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -352,7 +352,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b1")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -361,7 +361,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -378,7 +378,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card8.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -389,7 +389,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b2")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -398,7 +398,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -415,7 +415,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card9.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -426,7 +426,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b3")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -435,7 +435,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -452,7 +452,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card10.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -463,7 +463,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b4")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -472,7 +472,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -489,7 +489,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card11.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -500,7 +500,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b5")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -509,7 +509,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -526,7 +526,7 @@ public class L8controller : MonoBehaviour {
 		if (secondCall == false)
 		{
 			Card12.gameObject.active = false;
-			((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+			gameObject.transform.GetComponent<AudioSource>()
 				.PlayOneShot(click);
 			if (firstcall == false)
 			{
@@ -537,7 +537,7 @@ public class L8controller : MonoBehaviour {
 				secondCall = true;
 				if (funName1 == "b6")
 				{
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(correct);
 					Scounter++;
 					score.text = string.Empty + Scounter;
@@ -546,7 +546,7 @@ public class L8controller : MonoBehaviour {
 					firstcall = false;
 					secondCall = false;
 				} else {
-					((AudioSource)(((Component)gameObject.transform.GetComponent(typeof(AudioSource)))))
+					gameObject.transform.GetComponent<AudioSource>()
 						.PlayOneShot(wrong);
 					indi.gameObject.active = true;
 					Fcounter--;
@@ -566,7 +566,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer1 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card1.gameObject.active = true;
 		// temp must still be the first card of this turn; a new first pick is blocked until
@@ -578,7 +578,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer2 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card2.gameObject.active = true;
 		temp.gameObject.active = true;
@@ -588,7 +588,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer3 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card3.gameObject.active = true;
 		temp.gameObject.active = true;
@@ -598,7 +598,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer4 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card4.gameObject.active = true;
 		temp.gameObject.active = true;
@@ -608,7 +608,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer5 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card5.gameObject.active = true;
 		temp.gameObject.active = true;
@@ -618,7 +618,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer6 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card6.gameObject.active = true;
 		temp.gameObject.active = true;
@@ -628,7 +628,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer7 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card7.gameObject.active = true;
 		temp.gameObject.active = true;
@@ -638,7 +638,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer8 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card8.gameObject.active = true;
 		temp.gameObject.active = true;
@@ -648,7 +648,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer9 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card9.gameObject.active = true;
 		temp.gameObject.active = true;
@@ -658,7 +658,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer10 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card10.gameObject.active = true;
 		temp.gameObject.active = true;
@@ -668,7 +668,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer11 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card11.gameObject.active = true;
 		temp.gameObject.active = true;
@@ -678,7 +678,7 @@ public class L8controller : MonoBehaviour {
 	public virtual IEnumerator timer12 ()
 	{
 		funName1 = string.Empty;
-		yield return new WaitForSeconds((float)(1));
+		yield return new WaitForSeconds(1);
 		indi.gameObject.active = false;
 		Card12.gameObject.active = true;
 		temp.gameObject.active = true;

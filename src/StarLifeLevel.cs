@@ -56,7 +56,7 @@ public class StarLifeLevel : MonoBehaviour
         if (other.gameObject.name.StartsWith("RED") || other.gameObject.name.StartsWith("BLUE"))
         {
             transform.GetComponent<AudioSource>().PlayOneShot(starSound);
-            UnityEngine.Object.Instantiate((UnityEngine.Object)STAR, new Vector3(other.transform.position.x,
+            UnityEngine.Object.Instantiate(STAR, new Vector3(other.transform.position.x,
                 other.transform.position.y, other.transform.position.z), Quaternion.Euler(0, 0, 0));
             int c = default(int);
             // The 15th pickup wins. Counts 0 to 13 just increment, while the step from 14 shows 15
@@ -92,7 +92,7 @@ public class StarLifeLevel : MonoBehaviour
                 }
             }
 
-            Debug.Log((object)"CENTER");
+            Debug.Log("CENTER");
         }
 
         if (other.gameObject.name.StartsWith("RB"))
@@ -103,8 +103,8 @@ public class StarLifeLevel : MonoBehaviour
             cameraRig = patty.Find("CAM");
             cameraRig.GetComponent<Animation>().CrossFade("vibrate");
             transform.GetComponent<AudioSource>().PlayOneShot(hitAUD);
-            Debug.Log((object)"sides");
-            UnityEngine.Object.Instantiate((UnityEngine.Object)smoke, new Vector3(other.transform.position.x,
+            Debug.Log("sides");
+            UnityEngine.Object.Instantiate(smoke, new Vector3(other.transform.position.x,
                 other.transform.position.y,
                 other.transform.position.z), Quaternion.Euler(0, 0, 0));
             // The third hit fails the level. The label shows 1, 2, then 3 before the counters
@@ -123,7 +123,7 @@ public class StarLifeLevel : MonoBehaviour
                 scoreCount = 0;
                 menu.gameObject.active = true;
                 fail.gameObject.active = true;
-                Debug.Log((object)"##############################");
+                Debug.Log("##############################");
             }
         }
 
@@ -134,7 +134,7 @@ public class StarLifeLevel : MonoBehaviour
             patty = transform.Find("D");
             cameraRig = patty.Find("CAM");
             cameraRig.GetComponent<Animation>().CrossFade("vibrate");
-            UnityEngine.Object.Instantiate((UnityEngine.Object)smoke, new Vector3(other.transform.position.x,
+            UnityEngine.Object.Instantiate(smoke, new Vector3(other.transform.position.x,
                 other.transform.position.y,
                 other.transform.position.z),
                 Quaternion.Euler(0, 0, 0));
@@ -154,7 +154,7 @@ public class StarLifeLevel : MonoBehaviour
                 scoreCount = 0;
                 menu.gameObject.active = true;
                 fail.gameObject.active = true;
-                Debug.Log((object)"##############################");
+                Debug.Log("##############################");
             }
         }
     }

@@ -34,7 +34,7 @@ public class bark1 : MonoBehaviour {
 		// below.
 		this.patty = this.pattyPARENT.Find("D");
 		UnityEngine.Debug.Log("dadas");
-		((UnityEngine.Animation)this.patty.GetComponent(typeof(UnityEngine.Animation))).CrossFade("Barking");
+		this.patty.GetComponent<UnityEngine.Animation>().CrossFade("Barking");
 		this.calledtwo = false;
 		this.calledOne = false;
 		this.called3 = false;
@@ -54,7 +54,7 @@ public class bark1 : MonoBehaviour {
 	public virtual IEnumerator timer() {
 		// Timeout is checked before the wait, so failure shows a second after the display reads 0.
 		if (this.CountdownValue == 0 && this.SitBar.fillAmount < 1) {
-			((UnityEngine.Animation)this.patty.GetComponent(typeof(UnityEngine.Animation))).CrossFade("Idled");
+			this.patty.GetComponent<UnityEngine.Animation>().CrossFade("Idled");
 			this.textSce.gameObject.active = false;
 			this.textSce2.gameObject.active = false;
 			this.menu.gameObject.active = true;
@@ -99,7 +99,7 @@ public class bark1 : MonoBehaviour {
 			if (Input.touchCount == 0) {
 				if (this.calledtwo == false) {
 					this.calledtwo = false;
-					if (((UnityEngine.Animation)this.patty.GetComponent(typeof(UnityEngine.Animation))).IsPlaying("Stund Up") || ((UnityEngine.Animation)this.patty.GetComponent(typeof(UnityEngine.Animation))).IsPlaying("Eating")) {
+					if (this.patty.GetComponent<UnityEngine.Animation>().IsPlaying("Stund Up") || this.patty.GetComponent<UnityEngine.Animation>().IsPlaying("Eating")) {
 						if (this.SitBar.fillAmount > 0) {
 							this.SitBar.fillAmount = this.SitBar.fillAmount - 0.01f;
 						}
@@ -116,11 +116,11 @@ public class bark1 : MonoBehaviour {
 	}
 
 	public virtual void StandUp() {
-		((UnityEngine.Animation)this.patty.GetComponent(typeof(UnityEngine.Animation))).CrossFade("Stund Up");
+		this.patty.GetComponent<UnityEngine.Animation>().CrossFade("Stund Up");
 	}
 
 	public virtual void Eat() {
-		((UnityEngine.Animation)this.patty.GetComponent(typeof(UnityEngine.Animation))).CrossFade("Eating");
+		this.patty.GetComponent<UnityEngine.Animation>().CrossFade("Eating");
 	}
 
 	public virtual IEnumerator sitdown() {
@@ -128,10 +128,10 @@ public class bark1 : MonoBehaviour {
 		this.textSce2.gameObject.active = false;
 		// Keeps the seconds left at the moment of winning.
 		this.intex = this.CountdownValue;
-		((UnityEngine.Animation)this.patty.GetComponent(typeof(UnityEngine.Animation))).CrossFade("Lie Down");
+		this.patty.GetComponent<UnityEngine.Animation>().CrossFade("Lie Down");
 		// Waits for the lie-down clip before stopping it; 1.55 s is tied to that clip's length.
 		yield return new WaitForSeconds(1.55f);
-		((UnityEngine.Animation)this.patty.GetComponent(typeof(UnityEngine.Animation))).Stop();
+		this.patty.GetComponent<UnityEngine.Animation>().Stop();
 		this.menu.gameObject.active = true;
 		this.victory.gameObject.active = true;
 		// Pays 25 coins only on the first unlock of level 2; later wins show the menu with no

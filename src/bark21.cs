@@ -48,7 +48,7 @@ public bool called4;
         patty = pattyPARENT.Find("D");
       
         Debug.Log ("dadas");
-        (((Component)patty).GetComponent(typeof(Animation)) as Animation).CrossFade("Barking");
+        patty.GetComponent<Animation>().CrossFade("Barking");
 
         calledtwo = false;
         calledOne = false;
@@ -58,8 +58,8 @@ public bool called4;
         SitBar.fillAmount = 0;
         StartCoroutine (timer());
         
-        ((Component)textSce2).gameObject.active = true;
-        ((Component)textSce).gameObject.active = true;
+        textSce2.gameObject.active = true;
+        textSce.gameObject.active = true;
         textSce.text = "" + Countdown;
         textSce2.text = "" + Countdown;
         
@@ -77,11 +77,11 @@ public virtual IEnumerator timer (){
         // Countdown reached 0; the -1 tick that follows starts no further coroutine.
         if (Countdown == 0 && SitBar.fillAmount <1 )
         {
-        (((Component)patty).GetComponent(typeof(Animation)) as Animation).CrossFade("Idled");
-        ((Component)textSce).gameObject.active = false;
-        ((Component)textSce2).gameObject.active = false;
-            ((Component)menu).gameObject.active = true;
-            ((Component)fallen).gameObject.active = true;
+        patty.GetComponent<Animation>().CrossFade("Idled");
+        textSce.gameObject.active = false;
+        textSce2.gameObject.active = false;
+            menu.gameObject.active = true;
+            fallen.gameObject.active = true;
             calledOne = true;
         }
                 
@@ -134,8 +134,8 @@ public virtual void  Update (){
                 calledtwo = false;
                 // Draining only happens while the dog is in the stand-up or eating animation, so
                 // an idle dog keeps its progress.
-                if ((((Component)patty).GetComponent(typeof(Animation)) as Animation).IsPlaying("Stund Up") 
-                    || (((Component)patty).GetComponent(typeof(Animation)) as Animation).IsPlaying("Eating"))
+                if (patty.GetComponent<Animation>().IsPlaying("Stund Up") 
+                    || patty.GetComponent<Animation>().IsPlaying("Eating"))
                 {
                     if (SitBar.fillAmount > 0) SitBar.fillAmount = SitBar.fillAmount - 0.01f;
                     PlayEating();
@@ -164,26 +164,26 @@ else
 
 public virtual void  PlayStandUp (){
     
-    (((Component)patty).GetComponent(typeof(Animation)) as Animation).CrossFade("Stund Up");
+    patty.GetComponent<Animation>().CrossFade("Stund Up");
 }
 
 public virtual void  PlayEating (){
 
 
-    (((Component)patty).GetComponent(typeof(Animation)) as Animation).CrossFade("Eating");
+    patty.GetComponent<Animation>().CrossFade("Eating");
 }
 
 public virtual IEnumerator sitdown (){
 
-    ((Component)textSce).gameObject.active = false;
-    ((Component)textSce2).gameObject.active = false;
+    textSce.gameObject.active = false;
+    textSce2.gameObject.active = false;
     // intex keeps the seconds left at the moment of winning.
     intex = Countdown;
-    (((Component)patty).GetComponent(typeof(Animation)) as Animation).CrossFade("Lie Down");
+    patty.GetComponent<Animation>().CrossFade("Lie Down");
     yield return new WaitForSeconds(1.55f);
-    (((Component)patty).GetComponent(typeof(Animation)) as Animation).Stop();
-    ((Component)menu).gameObject.active = true;
-    ((Component)victory).gameObject.active = true;
+    patty.GetComponent<Animation>().Stop();
+    menu.gameObject.active = true;
+    victory.gameObject.active = true;
         // The reward is paid only the first time this level is beaten; replays leave "lvl" and
         // "coin" unchanged.
         if (PlayerPrefs.GetInt("lvl", 0) < 22)

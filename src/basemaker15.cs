@@ -35,7 +35,7 @@ public int Spacing;
 
 
 public virtual void  OnTriggerEnter ( Collider  other  ){
-if (((Object)other.gameObject).name.StartsWith("DOG"))maker();
+if (other.gameObject.name.StartsWith("DOG"))maker();
 }
 
 public virtual void  maker (){
@@ -57,7 +57,7 @@ public virtual void  maker (){
         {
             Offset++; Spacing = (int)(Offset * 2.4f);
             LastSpawned = (Transform) Instantiate(make,new Vector3(this.transform.position.x + Spacing , this.transform.position.y , this.transform.position.z) , Quaternion.Euler (0 , 0 , 0) );
-                    ((Object)LastSpawned).name = "MAKE(Clone)";
+                    LastSpawned.name = "MAKE(Clone)";
             // Resets Offset and Spacing so the next trigger begins at the spawner again; count is
             // not reset, so later triggers place only the end object.
             Spacing = 0;

@@ -15,20 +15,20 @@ public Transform Indicator;
  
 
 	public virtual void  Start (){
-        ((Component)Indicator).gameObject.active = true;
+        Indicator.gameObject.active = true;
         StartCoroutine(BlinkOn());
         StartCoroutine(timer());
 
 	}
 	public virtual IEnumerator BlinkOn (){
-        ((Component)Indicator).gameObject.active = true;
+        Indicator.gameObject.active = true;
         yield return new WaitForSeconds(0.2f);
-        ((Component)Indicator).gameObject.active = false;
+        Indicator.gameObject.active = false;
         StartCoroutine (BlinkOff());
     }
 public virtual IEnumerator BlinkOff (){
         yield return new WaitForSeconds(0.2f);
-         ((Component)Indicator).gameObject.active = true;
+         Indicator.gameObject.active = true;
                 // Restarting BlinkOn starts a new coroutine each cycle, so the blinking goes on
                 // until the object is destroyed.
                 RestartBlink();
@@ -40,7 +40,7 @@ public virtual void  RestartBlink (){
 public virtual IEnumerator timer (){
 
         yield return new WaitForSeconds(3.8f);
-        Destroy(((Component)this.transform).gameObject);
+        Destroy(this.transform.gameObject);
 
     }
 }

@@ -46,36 +46,36 @@ public class game20 : MonoBehaviour
     /// wait before updating the label.
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider other) {
-        Debug.Log((object)other.name);
+        Debug.Log(other.name);
         if (other.gameObject.name.StartsWith("KILLABLE ROCK")) {
             // Detach the camera first, so it stays active and stops moving if its parent is among
             // the objects hidden below.
-            cam.parent = (Transform)null;
-            currentEffect = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)splash, new Vector3(transform.position.x,
+            cam.parent = null;
+            currentEffect = (Transform)UnityEngine.Object.Instantiate(splash, new Vector3(transform.position.x,
                 transform.position.y + 0.6f, transform.position.z), Quaternion.Euler(0, 0, 0));
             currentEffect.gameObject.active = true;
             menu.gameObject.active = true;
             fallen.gameObject.active = true;
-            Debug.Log((object)"HITTTTTTTTTTTT");
+            Debug.Log("HITTTTTTTTTTTT");
             dogouter.gameObject.active = false;
         }
 
         if (other.gameObject.name.StartsWith("KILLABLE STAR")) {
-            UnityEngine.Object.Destroy((UnityEngine.Object)other.gameObject);
+            UnityEngine.Object.Destroy(other.gameObject);
             ++starCount;
-            currentEffect = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)sparkle, new Vector3(other.transform.position.x, other.transform.position.y,
+            currentEffect = (Transform)UnityEngine.Object.Instantiate(sparkle, new Vector3(other.transform.position.x, other.transform.position.y,
                 other.transform.position.z), Quaternion.Euler(0, 0, 0));
             currentEffect.gameObject.active = true;
             // Stars 1 to 24 update the label after a one-second delay. The 25th updates it at once
             // and wins the level.
             if (starCount < 25)
             {
-                yield return (object)new WaitForSeconds(1.0f);
+                yield return new WaitForSeconds(1.0f);
                 score.text = string.Empty + starCount;
             } else
             {
                 score.text = string.Empty + starCount;
-                cam.parent = (Transform)null;
+                cam.parent = null;
                 dogouter.gameObject.active = false;
                 menu.gameObject.active = true;
                 victory.gameObject.active = true;

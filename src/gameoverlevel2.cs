@@ -39,7 +39,7 @@ public class gameoverlevel2 : MonoBehaviour
         if (over == c && !flag)
         {
             flag = true;
-            Debug.Log((object)"gameover");
+            Debug.Log("gameover");
             hiddenOverlay.gameObject.active = false;
             // "D" is the name hideCHILD gives to the chosen dog model.
             patty = pattyPARENT.Find("D");

@@ -56,9 +56,9 @@ public class hit15temp : MonoBehaviour
         if (other.gameObject.name.StartsWith("BLOCK") && !hit)
         {
             button.gameObject.active = false;
-            cam.parent = (Transform)null;
+            cam.parent = null;
             outer.gameObject.active = false;
-            spawnedSplash = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)splash, new Vector3(transform.position.x,
+            spawnedSplash = (Transform)UnityEngine.Object.Instantiate(splash, new Vector3(transform.position.x,
                 transform.position.y - 1, transform.position.z), Quaternion.Euler(0, 0, 0));
             spawnedSplash.gameObject.active = true;
             menu.gameObject.active = true;
@@ -93,7 +93,7 @@ public class hit15temp : MonoBehaviour
     public virtual void OnTriggerExit(Collider other) {
         if (other.gameObject.name.Equals("Cube"))
         {
-            outer.parent = (Transform)null;
+            outer.parent = null;
             hit = false;
         }
     }

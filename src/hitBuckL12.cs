@@ -26,9 +26,9 @@ public class hitBuckL12 : UnityEngine.MonoBehaviour {
 	}
 	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
 		// EndsWith only matches spawned copies, so scene-placed originals are never counted.
-		if (((UnityEngine.Object)other.gameObject).name.EndsWith("POO(Clone)")) {
-			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(hit);
-			UnityEngine.Object.Destroy((UnityEngine.Object)other.gameObject);
+		if (other.gameObject.name.EndsWith("POO(Clone)")) {
+			this.transform.GetComponent<UnityEngine.AudioSource>().PlayOneShot(hit);
+			UnityEngine.Object.Destroy(other.gameObject);
 			// The 30th catch wins. The catch that finds Points at 29 takes the else path.
 			if (Points < 29) {
 				Points++;
@@ -49,7 +49,7 @@ public class hitBuckL12 : UnityEngine.MonoBehaviour {
 				if (UnityEngine.PlayerPrefs.GetInt("lvl", 0) < 13) {
 					UnityEngine.PlayerPrefs.SetInt("lvl", 13);
 					{
-						int rwrd = (int)default(int);
+						int rwrd = default(int);
 						rwdtext.text = "25+";
 						rwrd = UnityEngine.PlayerPrefs.GetInt("coin", 0);
 						rwrd += 25;
@@ -59,11 +59,11 @@ public class hitBuckL12 : UnityEngine.MonoBehaviour {
 				}
 			}
 		}
-		if (((UnityEngine.Object)other.gameObject).name.EndsWith("bomb(Clone)")) {
+		if (other.gameObject.name.EndsWith("bomb(Clone)")) {
 			// The explosion is turned 90 degrees about X.
-			UnityEngine.Object.Instantiate(explo, (UnityEngine.Vector3)new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), (UnityEngine.Quaternion)UnityEngine.Quaternion.Euler((float)90, (float)0, (float)0));
-			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(exp);
-			UnityEngine.Object.Destroy((UnityEngine.Object)other.gameObject);
+			UnityEngine.Object.Instantiate(explo, new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), UnityEngine.Quaternion.Euler(90, 0, 0));
+			this.transform.GetComponent<UnityEngine.AudioSource>().PlayOneShot(exp);
+			UnityEngine.Object.Destroy(other.gameObject);
 			// Lives are shared with hitGround12, so 15 losses from misses and bombs together fail
 			// the level. The 15th shows 15.
 			if (hitGround12.Lives < 14) {

@@ -23,9 +23,9 @@ public class hitGround12 : UnityEngine.MonoBehaviour {
 	}
 	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
 		// A "POO" clone that reaches the ground costs a life, and the 15th miss fails the level.
-		if (((UnityEngine.Object)other.gameObject).name.EndsWith("POO(Clone)")) {
-			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(hit);
-			UnityEngine.Object.Destroy((UnityEngine.Object)other.gameObject);
+		if (other.gameObject.name.EndsWith("POO(Clone)")) {
+			this.transform.GetComponent<UnityEngine.AudioSource>().PlayOneShot(hit);
+			UnityEngine.Object.Destroy(other.gameObject);
 			if (Lives < 14) {
 				Lives++;
 				UnityEngine.Debug.Log("life:" + Lives);
@@ -42,8 +42,8 @@ public class hitGround12 : UnityEngine.MonoBehaviour {
 			}
 		}
 		// Bombs that land are only removed and cost nothing.
-		if (((UnityEngine.Object)other.gameObject).name.EndsWith("bomb(Clone)")) {
-			UnityEngine.Object.Destroy((UnityEngine.Object)other.gameObject);
+		if (other.gameObject.name.EndsWith("bomb(Clone)")) {
+			UnityEngine.Object.Destroy(other.gameObject);
 		}
 	}
 }

@@ -29,9 +29,9 @@ public class hitL14 : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 	}
 	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
-		if (((UnityEngine.Object)other.gameObject).name.StartsWith("RED") || ((UnityEngine.Object)other.gameObject).name.StartsWith("BLUE")) {
-			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(StarSound);
-			UnityEngine.Object.Instantiate(STAR, (UnityEngine.Vector3)new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), (UnityEngine.Quaternion)UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+		if (other.gameObject.name.StartsWith("RED") || other.gameObject.name.StartsWith("BLUE")) {
+			this.transform.GetComponent<UnityEngine.AudioSource>().PlayOneShot(StarSound);
+			UnityEngine.Object.Instantiate(STAR, new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), UnityEngine.Quaternion.Euler(0, 0, 0));
 			// The 20th star wins. Points 0 to 18 take this branch, and the hit that finds 19 takes
 			// the else path.
 			if (Points < 19) {
@@ -54,7 +54,7 @@ public class hitL14 : UnityEngine.MonoBehaviour {
 				if (UnityEngine.PlayerPrefs.GetInt("lvl", 0) < 15) {
 					UnityEngine.PlayerPrefs.SetInt("lvl", 15);
 					{
-						int rwrd = (int)default(int);
+						int rwrd = default(int);
 						rwdtext.text = "25+";
 						// Reads, adds and writes back the stored total, so 40 coins becomes 65.
 						rwrd = UnityEngine.PlayerPrefs.GetInt("coin", 0);
@@ -64,17 +64,17 @@ public class hitL14 : UnityEngine.MonoBehaviour {
 					}
 				}
 			}
-			UnityEngine.Debug.Log((object)"CENTER");
+			UnityEngine.Debug.Log("CENTER");
 		}
-		if (((UnityEngine.Object)other.gameObject).name.StartsWith("RB")) {
+		if (other.gameObject.name.StartsWith("RB")) {
 			// Needs a child "D" with a child "CAM" that has an Animation with a "vibrate" clip, or
 			// this throws.
 			patty = this.transform.Find("D");
 			CameraRig = patty.Find("CAM");
-			((UnityEngine.Animation)(object)((UnityEngine.Component)CameraRig).GetComponent(typeof(UnityEngine.Animation))).CrossFade("vibrate");
-			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(hitAUD);
-			UnityEngine.Debug.Log((object)"sides");
-			UnityEngine.Object.Instantiate(smoke, (UnityEngine.Vector3)new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), (UnityEngine.Quaternion)UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+			CameraRig.GetComponent<UnityEngine.Animation>().CrossFade("vibrate");
+			this.transform.GetComponent<UnityEngine.AudioSource>().PlayOneShot(hitAUD);
+			UnityEngine.Debug.Log("sides");
+			UnityEngine.Object.Instantiate(smoke, new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), UnityEngine.Quaternion.Euler(0, 0, 0));
 			// The third hazard hit fails. Lives 0 and 1 pass here, and the hit that finds 2 shows
 			// 3 and ends the run.
 			if (Lives < 2) {
@@ -91,12 +91,12 @@ public class hitL14 : UnityEngine.MonoBehaviour {
 				fail.gameObject.active = true;
 			}
 		}
-		if (((UnityEngine.Object)other.gameObject).name.StartsWith("RR")) {
-			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(hitAUD);
+		if (other.gameObject.name.StartsWith("RR")) {
+			this.transform.GetComponent<UnityEngine.AudioSource>().PlayOneShot(hitAUD);
 			patty = this.transform.Find("D");
 			CameraRig = patty.Find("CAM");
-			((UnityEngine.Animation)(object)((UnityEngine.Component)CameraRig).GetComponent(typeof(UnityEngine.Animation))).CrossFade("vibrate");
-			UnityEngine.Object.Instantiate(smoke, (UnityEngine.Vector3)new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), (UnityEngine.Quaternion)UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+			CameraRig.GetComponent<UnityEngine.Animation>().CrossFade("vibrate");
+			UnityEngine.Object.Instantiate(smoke, new UnityEngine.Vector3(other.transform.position.x, other.transform.position.y, other.transform.position.z), UnityEngine.Quaternion.Euler(0, 0, 0));
 			if (Lives < 2) {
 				Lives++;
 				UnityEngine.Debug.Log("life:" + Lives);

@@ -12,7 +12,7 @@ public class hitblock9 : UnityEngine.MonoBehaviour {
 	public hitblock9() {
 	}
 	public virtual void Start() {
-		UnityEngine.Debug.Log((object)"DOG");
+		UnityEngine.Debug.Log("DOG");
 		timer();
 	}
 	/// <summary>
@@ -22,11 +22,11 @@ public class hitblock9 : UnityEngine.MonoBehaviour {
 		CameraRig.gameObject.active = false;
 	}
 	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
-		if (((UnityEngine.Object)other.gameObject).name.StartsWith("BLOCK")) {
-			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this.transform).GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(audhit);
+		if (other.gameObject.name.StartsWith("BLOCK")) {
+			this.transform.GetComponent<UnityEngine.AudioSource>().PlayOneShot(audhit);
 			// Needs a child "D" with an Animation that holds a "Death" clip.
 			patty = this.transform.Find("D");
-			((UnityEngine.Animation)(object)((UnityEngine.Component)patty).GetComponent(typeof(UnityEngine.Animation))).CrossFade("Death");
+			patty.GetComponent<UnityEngine.Animation>().CrossFade("Death");
 			// Sets the static flag on run9.
 			run9.deadon = true;
 			this.menu.gameObject.active = true;

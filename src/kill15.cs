@@ -9,10 +9,10 @@ public class kill15 : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 	}
 	public virtual void OnTriggerExit(UnityEngine.Collider other) {
-		if (((UnityEngine.Object)other.gameObject).name.StartsWith("center")) {
+		if (other.gameObject.name.StartsWith("center")) {
 			// Only spawned parents are removed, and a "center" object with no parent throws here.
-			if (((UnityEngine.Object)other.transform.parent).name.EndsWith("(Clone)")) {
-				UnityEngine.Object.Destroy((UnityEngine.Object)other.transform.parent.gameObject, (float)1);
+			if (other.transform.parent.name.EndsWith("(Clone)")) {
+				UnityEngine.Object.Destroy(other.transform.parent.gameObject, 1);
 				// The count drops at once, though the object lingers for one second.
 				maker15.cubeno--;
 			}

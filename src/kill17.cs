@@ -9,10 +9,10 @@ public class kill17 : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 	}
 	public virtual void OnTriggerExit(UnityEngine.Collider other) {
-		if (((UnityEngine.Object)other.gameObject).name.StartsWith("CUBE")) {
+		if (other.gameObject.name.StartsWith("CUBE")) {
 			// Only spawned parents are removed, and a "CUBE" with no parent throws here.
-			if (((UnityEngine.Object)other.transform.parent).name.EndsWith("(Clone)")) {
-				UnityEngine.Object.Destroy((UnityEngine.Object)other.transform.parent.gameObject, (float)5);
+			if (other.transform.parent.name.EndsWith("(Clone)")) {
+				UnityEngine.Object.Destroy(other.transform.parent.gameObject, 5);
 				// The count drops at once, though the object lingers for five seconds.
 				maker17.cubeno--;
 			}

@@ -9,15 +9,15 @@ public class killAll20 : UnityEngine.MonoBehaviour {
 	public virtual void Update() {
 	}
 	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
-		if (((UnityEngine.Object)other.gameObject).name.StartsWith("WALL")) {
+		if (other.gameObject.name.StartsWith("WALL")) {
 			// Walls are removed whether or not they were spawned.
-			UnityEngine.Object.Destroy((UnityEngine.Object)other.gameObject);
+			UnityEngine.Object.Destroy(other.gameObject);
 		}
-		if (((UnityEngine.Object)other.gameObject).name.StartsWith("KILLABLE")) {
+		if (other.gameObject.name.StartsWith("KILLABLE")) {
 			// Only clones are removed and counted, so placed originals leave move20.rockno
 			// unchanged.
-			if (((UnityEngine.Object)other.gameObject).name.EndsWith("(Clone)")) {
-				UnityEngine.Object.Destroy((UnityEngine.Object)other.gameObject);
+			if (other.gameObject.name.EndsWith("(Clone)")) {
+				UnityEngine.Object.Destroy(other.gameObject);
 				move20.rockno--;
 			}
 		}

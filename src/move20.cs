@@ -56,8 +56,8 @@ public class move20 : MonoBehaviour
 		y = UnityEngine.Random.Range(0, 90);
 		// The rig and the water both move at 3 units per second, so the water keeps pace with the
 		// camera.
-		transform.Translate(Vector3.forward * Time.deltaTime * (float)3);
-		water.Translate(Vector3.forward * Time.deltaTime * (float)3);
+		transform.Translate(Vector3.forward * Time.deltaTime * 3);
+		water.Translate(Vector3.forward * Time.deltaTime * 3);
 		// rockno is static and reset in Start, so at most 20 rocks are spawned per level load;
 		// after that the rig only moves.
 		if (rockno < 20)
@@ -74,8 +74,8 @@ public class move20 : MonoBehaviour
 						rockno++;
 						// A star is spawned only when the x band matches the lane y picked, 6.5
 						// units past that rock.
-						Instantiate(rock, new Vector3(-3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler((float)0, (float)0, (float)0));
-						Instantiate(star, new Vector3(-3, 0, transform.position.z + SpawnOffset + 6.5f), Quaternion.Euler((float)0, (float)0, (float)0));
+						Instantiate(rock, new Vector3(-3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler(0, 0, 0));
+						Instantiate(star, new Vector3(-3, 0, transform.position.z + SpawnOffset + 6.5f), Quaternion.Euler(0, 0, 0));
 					}
 				}
 				else if (y < 60)
@@ -85,7 +85,7 @@ public class move20 : MonoBehaviour
 						SpawnOffset += 10;
 						side2 = true;
 						rockno++;
-						Instantiate(rock, new Vector3(0, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler((float)0, (float)0, (float)0));
+						Instantiate(rock, new Vector3(0, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler(0, 0, 0));
 					}
 				}
 				else if (y < 90)
@@ -95,7 +95,7 @@ public class move20 : MonoBehaviour
 						SpawnOffset += 10;
 						side3 = true;
 						rockno++;
-						Instantiate(rock, new Vector3(3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler((float)0, (float)0, (float)0));
+						Instantiate(rock, new Vector3(3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler(0, 0, 0));
 					}
 				}
 			}
@@ -108,7 +108,7 @@ public class move20 : MonoBehaviour
 						SpawnOffset += 10;
 						side1 = true;
 						rockno++;
-						Instantiate(rock, new Vector3(-3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler((float)0, (float)0, (float)0));
+						Instantiate(rock, new Vector3(-3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler(0, 0, 0));
 					}
 				}
 				else if (y < 60)
@@ -118,8 +118,8 @@ public class move20 : MonoBehaviour
 						SpawnOffset += 10;
 						side2 = true;
 						rockno++;
-						Instantiate(rock, new Vector3(0, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler((float)0, (float)0, (float)0));
-						Instantiate(star, new Vector3(0, 0, transform.position.z + SpawnOffset + 6.5f), Quaternion.Euler((float)0, (float)0, (float)0));
+						Instantiate(rock, new Vector3(0, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler(0, 0, 0));
+						Instantiate(star, new Vector3(0, 0, transform.position.z + SpawnOffset + 6.5f), Quaternion.Euler(0, 0, 0));
 					}
 				}
 				else if (y < 90)
@@ -129,7 +129,7 @@ public class move20 : MonoBehaviour
 						SpawnOffset += 10;
 						side3 = true;
 						rockno++;
-						Instantiate(rock, new Vector3(3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler((float)0, (float)0, (float)0));
+						Instantiate(rock, new Vector3(3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler(0, 0, 0));
 					}
 				}
 			}
@@ -141,7 +141,7 @@ public class move20 : MonoBehaviour
 						SpawnOffset += 10;
 						side1 = true;
 						rockno++;
-						Instantiate(rock, new Vector3(-3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler((float)0, (float)0, (float)0));
+						Instantiate(rock, new Vector3(-3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler(0, 0, 0));
 					}
 				}
 				else if (y < 60)
@@ -151,7 +151,7 @@ public class move20 : MonoBehaviour
 						SpawnOffset += 10;
 						side2 = true;
 						rockno++;
-						Instantiate(rock, new Vector3(0, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler((float)0, (float)0, (float)0));
+						Instantiate(rock, new Vector3(0, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler(0, 0, 0));
 					}
 				}
 				else if (y < 90)
@@ -161,8 +161,8 @@ public class move20 : MonoBehaviour
 						SpawnOffset += 10;
 						side3 = true;
 						rockno++;
-						Instantiate(rock, new Vector3(3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler((float)0, (float)0, (float)0));
-						Instantiate(star, new Vector3(3, 0, transform.position.z + SpawnOffset + 6.5f), Quaternion.Euler((float)0, (float)0, (float)0));
+						Instantiate(rock, new Vector3(3, -1.5f, transform.position.z + SpawnOffset), Quaternion.Euler(0, 0, 0));
+						Instantiate(star, new Vector3(3, 0, transform.position.z + SpawnOffset + 6.5f), Quaternion.Euler(0, 0, 0));
 					}
 				}
 		// Each lane flag blocks a second rock in that lane until all three lanes have had one,

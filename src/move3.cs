@@ -41,13 +41,13 @@ public class move3 : MonoBehaviour
 		Dead = false;
 		this.numb = 0;
 		patty = transform.Find("D");
-		((Animation)patty.GetComponent(typeof(Animation))).Play("run");
+		patty.GetComponent<Animation>().Play("run");
 	}
 
 	public virtual void Update()
 	{
 		if (!Dead)
-			transform.Translate(Vector3.forward * Time.deltaTime * (float)5);
+			transform.Translate(Vector3.forward * Time.deltaTime * 5);
 	}
 
 	/// <summary>
@@ -61,7 +61,7 @@ public class move3 : MonoBehaviour
 			this.numb++;
 			Destroy(other.gameObject);
 			Debug.Log("number=" + this.numb);
-			((AudioSource)transform.GetComponent(typeof(AudioSource))).Play();
+			transform.GetComponent<AudioSource>().Play();
 			// The 21st piece of food wins the level and stops the runner.
 			if (this.numb >= 21)
 			{
@@ -76,7 +76,7 @@ public class move3 : MonoBehaviour
 				PlayerPrefs.SetInt("coin", cns);
 				cointext.text = string.Empty + cns;
 				patty = transform.Find("D");
-				((Animation)patty.GetComponent(typeof(Animation))).Stop();
+				patty.GetComponent<Animation>().Stop();
 				// The level is only raised, so replaying an earlier level never lowers saved
 				// progress.
 				if (PlayerPrefs.GetInt("lvl", 0) < 4)
@@ -85,14 +85,14 @@ public class move3 : MonoBehaviour
 		}
 		else if (((other.gameObject.name.StartsWith("cone")) || (other.gameObject.name.StartsWith("WALL"))))
 		{
-			((swipe)transform.GetComponent(typeof(swipe))).enabled = false;
+			transform.GetComponent<swipe>().enabled = false;
 			Dead = true;
 			patty = transform.Find("D");
-			((AudioSource)transform.GetComponent(typeof(AudioSource))).PlayOneShot(hit);
-			((Animation)patty.GetComponent(typeof(Animation))).Play("Stund Up");
+			transform.GetComponent<AudioSource>().PlayOneShot(hit);
+			patty.GetComponent<Animation>().Play("Stund Up");
 			// The wait lets the stun animation play before the menu appears.
 			yield return new WaitForSeconds(1.22f);
-			((Animation)patty.GetComponent(typeof(Animation))).Stop();
+			patty.GetComponent<Animation>().Stop();
 			menu.gameObject.active = true;
 			fallen.gameObject.active = true;
 		}

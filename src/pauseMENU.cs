@@ -17,24 +17,24 @@ public class pauseMENU : UnityEngine.MonoBehaviour
 	}
 	public virtual void pause()
 	{
-		if (!((UnityEngine.Component)this.menu).gameObject.active && !((UnityEngine.Component)this.time).gameObject.active)
+		if (!this.menu.gameObject.active && !this.time.gameObject.active)
 		{
-			((UnityEngine.Component)this.menu).gameObject.active = true;
-			((UnityEngine.Component)this.pauseMenu).gameObject.active = true;
+			this.menu.gameObject.active = true;
+			this.pauseMenu.gameObject.active = true;
 			// Freezes scaled time, which also stops the level countdown until timeScale is
 			// restored elsewhere.
 			UnityEngine.Time.timeScale = 0f;
 		}
 		else
 		{
-			((UnityEngine.Component)this.dialogue).gameObject.active = true;
+			this.dialogue.gameObject.active = true;
 			// The timer runs in unscaled time, so the dialogue hides after 1 s even at timeScale 0.
 			this.StartCoroutine_Auto(this.timer());
 		}
 	}
 	public virtual System.Collections.IEnumerator timer()
 	{
-		yield return new UnityEngine.WaitForSecondsRealtime((float)1);
-		((UnityEngine.Component)this.dialogue).gameObject.active = false;
+		yield return new UnityEngine.WaitForSecondsRealtime(1);
+		this.dialogue.gameObject.active = false;
 	}
 }

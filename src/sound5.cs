@@ -15,9 +15,9 @@ public class sound5 : MonoBehaviour {
 	public virtual void  OnTriggerEnter ( Collider other  ){
 		// StartsWith also matches instantiated copies, whose names have "(Clone)" appended.
 		if (other.gameObject.name.StartsWith ("meat_01")) {
-			(transform.GetComponent (typeof (AudioSource)) as AudioSource).PlayOneShot (MeatClipOne);
+			transform.GetComponent<AudioSource>().PlayOneShot (MeatClipOne);
 		} else if (other.gameObject.name.StartsWith ("meat_02")) {
-			(transform.GetComponent (typeof (AudioSource)) as AudioSource).PlayOneShot (MeatClipTwo);
+			transform.GetComponent<AudioSource>().PlayOneShot (MeatClipTwo);
 		}
 	}
 

@@ -16,7 +16,7 @@ public class spider : MonoBehaviour {
 	public virtual void  Start (){
 		mod = true;
 		if (transform.name.StartsWith ("spider_myOldOne")) {
-			(transform.GetComponent (typeof (Animation)) as Animation).Play ("run");
+			transform.GetComponent<Animation>().Play ("run");
 		}
 		called = false;
 	}
@@ -30,7 +30,7 @@ public class spider : MonoBehaviour {
 		} else if (!called) {
 			// called makes the animation stop happen once rather than every frame.
 			called = true;
-			(transform.GetComponent (typeof (Animation)) as Animation).Stop ();
+			transform.GetComponent<Animation>().Stop ();
 		}
 		if (touchlistnerlevel2.alldestroyL2 == music) {
 			GameObject.Destroy (gameObject);
@@ -41,7 +41,7 @@ public class spider : MonoBehaviour {
 		if (other.gameObject.name.StartsWith ("DOG")) {
 			mod = false;
 			called = true;
-			(transform.GetComponent (typeof (Animation)) as Animation).Play ("attack2");
+			transform.GetComponent<Animation>().Play ("attack2");
 			(pivot.gameObject.active) = false;
 			// The short wait lets the attack animation start before the level is flagged as over
 			// and this spider is removed.

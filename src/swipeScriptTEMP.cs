@@ -54,7 +54,7 @@ public class swipeScriptTEMP : MonoBehaviour {
 					co.y = posX;
 					dogouter.transform.eulerAngles = co;
 					patty = dogouter.Find("D");
-					(patty.GetComponent (typeof (Animation)) as Animation).CrossFade ("run");
+					patty.GetComponent<Animation>().CrossFade ("run");
 					// timer switches back to the idle animation after 0.5 s, well after the 0.1 s
 					// hop has finished.
 					StartCoroutine (timer ());
@@ -68,7 +68,7 @@ public class swipeScriptTEMP : MonoBehaviour {
 					position.y = negX;
 					dogouter.transform.eulerAngles = position;
 					patty = dogouter.Find("D");
-					(patty.GetComponent (typeof (Animation)) as Animation).CrossFade ("run");
+					patty.GetComponent<Animation>().CrossFade ("run");
 					StartCoroutine (timer ());
 					StartCoroutine (jumpObject (dogouter, new Vector3 (dogouter.transform.position.x, dogouter.transform.position.y, dogouter.transform.position.z), new Vector3 (dogouter.transform.position.x - 6, dogouter.transform.position.y, dogouter.transform.position.z), 0.1f));
 				}
@@ -82,7 +82,7 @@ public class swipeScriptTEMP : MonoBehaviour {
 					ao.y = posZ;
 					dogouter.transform.eulerAngles = ao;
 					patty = dogouter.Find("D");
-					(patty.GetComponent (typeof (Animation)) as Animation).CrossFade ("run");
+					patty.GetComponent<Animation>().CrossFade ("run");
 					StartCoroutine (timer ());
 					StartCoroutine (jumpObject (dogouter, new Vector3 (dogouter.transform.position.x, dogouter.transform.position.y, dogouter.transform.position.z), new Vector3 (dogouter.transform.position.x, dogouter.transform.position.y, dogouter.transform.position.z + 6), 0.1f));
 				}
@@ -94,7 +94,7 @@ public class swipeScriptTEMP : MonoBehaviour {
 					ap.y = negZ;
 					dogouter.transform.eulerAngles = ap;
 					patty = dogouter.Find("D");
-					(patty.GetComponent (typeof (Animation)) as Animation).CrossFade ("run");
+					patty.GetComponent<Animation>().CrossFade ("run");
 					StartCoroutine (timer ());
 					StartCoroutine (jumpObject (dogouter, new Vector3 (dogouter.transform.position.x, dogouter.transform.position.y, dogouter.transform.position.z), new Vector3 (dogouter.transform.position.x, dogouter.transform.position.y, dogouter.transform.position.z - 6), 0.1f));
 				}
@@ -105,11 +105,11 @@ public class swipeScriptTEMP : MonoBehaviour {
 	public virtual IEnumerator  timer (){
 		yield return new WaitForSeconds (0.5f);
 		patty = dogouter.Find("D");
-		(patty.GetComponent (typeof (Animation)) as Animation).CrossFade ("Idled");
+		patty.GetComponent<Animation>().CrossFade ("Idled");
 	}
 
 	public virtual IEnumerator  jumpObject ( Transform thisTransform  , Vector3 startPos  , Vector3 endPos  , float time  ){
-		((transform.GetComponent (typeof (AudioSource)) as AudioSource)).PlayOneShot (aud);
+		transform.GetComponent<AudioSource>().PlayOneShot (aud);
 		float i = 0;
 		float rate = 1 / time;
 		while (i < 1) {

@@ -70,32 +70,32 @@ public class touchlistnerlevel2 : MonoBehaviour
         if (Input.touchCount == 1)
         {
         ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
-        if (Physics.Raycast(ray, out hit) && (((UnityEngine.Object) hit.transform).name.StartsWith("spider_myOldOne")))
+        if (Physics.Raycast(ray, out hit) && (hit.transform.name.StartsWith("spider_myOldOne")))
         {
             // Requiring the Began phase means a held finger counts once, the "(Clone)" suffix
             // limits hits to spawned spiders, not the scene template, and a spider already hit
             // (its spider script disabled) counts no more.
-            if (Input.GetTouch(0).phase == TouchPhase.Began && (((UnityEngine.Object) hit.transform).name.EndsWith("(Clone)")) && ((spider) ((Component) hit.transform).GetComponent(typeof(spider))).enabled)
+            if (Input.GetTouch(0).phase == TouchPhase.Began && (hit.transform.name.EndsWith("(Clone)")) && hit.transform.GetComponent<spider>().enabled)
             {
-                ((Animation) ((Component) hit.transform).GetComponent(typeof(Animation))).CrossFade("hit2");
-                ((spider) ((Component) hit.transform).GetComponent(typeof(spider))).enabled = false;
+                hit.transform.GetComponent<Animation>().CrossFade("hit2");
+                hit.transform.GetComponent<spider>().enabled = false;
                 spawnedSpark = (Transform) UnityEngine.Object.Instantiate(spark, new Vector3(hit.transform.position.x, hit.transform.position.y, hit.transform.position.z), Quaternion.Euler(0, 0, 0));
-                ((Component) spawnedSpark).gameObject.active = true;
+                spawnedSpark.gameObject.active = true;
                 // The one-second delay lets the "hit2" animation play before the object goes away.
-                UnityEngine.Object.Destroy(((Component) hit.transform).gameObject, 1);
+                UnityEngine.Object.Destroy(hit.transform.gameObject, 1);
                 // The counter never drops below zero; a tap at zero shows victory instead of
                 // counting.
                 if (numb > 0)
                 {
-                    ((AudioSource) ((Component) ((Component) this).transform).GetComponent(typeof(AudioSource))).PlayOneShot(hitSound);
+                    this.transform.GetComponent<AudioSource>().PlayOneShot(hitSound);
                     numb--;
                     textSce.text = string.Empty + numb;
                     textSce2.text = string.Empty + numb;
                 }
                 else
                 {
-                    ((Component) this.menu).gameObject.active = true;
-                    ((Component) victory).gameObject.active = true;
+                    this.menu.gameObject.active = true;
+                    victory.gameObject.active = true;
                     // The unlock and 25-coin reward happen only while saved "lvl" is below 3, so
                     // replaying a cleared level gives no coins.
                     if (PlayerPrefs.GetInt("lvl", 0) < 3)
@@ -119,9 +119,9 @@ public class touchlistnerlevel2 : MonoBehaviour
         {
             called = true;
             alldestroyL2 = true;
-            ((Component) ((Component) this).transform).gameObject.active = false;
-            ((Component) this.menu).gameObject.active = true;
-            ((Component) victory).gameObject.active = true;
+            this.transform.gameObject.active = false;
+            this.menu.gameObject.active = true;
+            victory.gameObject.active = true;
             // Same guard as the tap branch: reward only on the first clear, e.g. saved coins 40
             // become 65.
             if (PlayerPrefs.GetInt("lvl", 0) < 3)

@@ -68,30 +68,30 @@ public class touchlistnerlevel22 : MonoBehaviour
         if (Input.touchCount == 1)
         {
         ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
-        if (Physics.Raycast(ray, out hit) && (((UnityEngine.Object) hit.transform).name.StartsWith("spider_myOldOne")))
+        if (Physics.Raycast(ray, out hit) && (hit.transform.name.StartsWith("spider_myOldOne")))
         {
             // Began phase counts a tap once; "(Clone)" limits hits to spawned spiders; a spider
             // already hit (its spider script disabled) counts no more.
-            if (Input.GetTouch(0).phase == TouchPhase.Began && (((UnityEngine.Object) hit.transform).name.EndsWith("(Clone)")) && ((spider) ((Component) hit.transform).GetComponent(typeof(spider))).enabled)
+            if (Input.GetTouch(0).phase == TouchPhase.Began && (hit.transform.name.EndsWith("(Clone)")) && hit.transform.GetComponent<spider>().enabled)
             {
-                ((Animation) ((Component) hit.transform).GetComponent(typeof(Animation))).CrossFade("hit2");
-                ((spider) ((Component) hit.transform).GetComponent(typeof(spider))).enabled = false;
+                hit.transform.GetComponent<Animation>().CrossFade("hit2");
+                hit.transform.GetComponent<spider>().enabled = false;
                 spawnedSpark = (Transform) UnityEngine.Object.Instantiate(spark, new Vector3(hit.transform.position.x, hit.transform.position.y, hit.transform.position.z), Quaternion.Euler(0, 0, 0));
-                ((Component) spawnedSpark).gameObject.active = true;
+                spawnedSpark.gameObject.active = true;
                 // Destroy is delayed one second so the hit animation can play.
-                UnityEngine.Object.Destroy(((Component) hit.transform).gameObject, 1);
+                UnityEngine.Object.Destroy(hit.transform.gameObject, 1);
                 // At zero a tap opens the victory menu instead of counting further.
                 if (numb > 0)
                 {
-                    ((AudioSource) ((Component) ((Component) this).transform).GetComponent(typeof(AudioSource))).PlayOneShot(hitSound);
+                    this.transform.GetComponent<AudioSource>().PlayOneShot(hitSound);
                     numb--;
                     textSce.text = string.Empty + numb;
                     textSce2.text = string.Empty + numb;
                 }
                 else
                 {
-                    ((Component) this.menu).gameObject.active = true;
-                    ((Component) victory).gameObject.active = true;
+                    this.menu.gameObject.active = true;
+                    victory.gameObject.active = true;
                     // Reward and unlock only while saved "lvl" is below 23, so a repeat clear pays
                     // nothing.
                     if (PlayerPrefs.GetInt("lvl", 0) < 23)
@@ -114,9 +114,9 @@ public class touchlistnerlevel22 : MonoBehaviour
         {
             called = true;
             touchlistnerlevel2.alldestroyL2 = true;
-            ((Component) ((Component) this).transform).gameObject.active = false;
-            ((Component) this.menu).gameObject.active = true;
-            ((Component) victory).gameObject.active = true;
+            this.transform.gameObject.active = false;
+            this.menu.gameObject.active = true;
+            victory.gameObject.active = true;
             // First clear only: for example saved coins 100 become 125.
             if (PlayerPrefs.GetInt("lvl", 0) < 23)
             {

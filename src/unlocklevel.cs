@@ -42,7 +42,7 @@ public class unlocklevel : MonoBehaviour
             // indexing throws.
             for (index = 2; index <= levelNumber; index++)
             {
-                ((Component) lockObjects[index - 2]).gameObject.active = false;
+                lockObjects[index - 2].gameObject.active = false;
             }
         }
     }

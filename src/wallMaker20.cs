@@ -23,13 +23,13 @@ public class wallMaker20 : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        if (((UnityEngine.Object) ((Component) other).gameObject).name.Equals("DOG"))
+        if (other.gameObject.name.Equals("DOG"))
         {
-            Debug.Log((object) "GameON");
-            ((UnityEngine.Object) ((Component) this).transform).name = "WALL";
+            Debug.Log("GameON");
+            this.transform.name = "WALL";
             // The copy keeps this trigger script, so each wall spawns the next and the wall
             // repeats indefinitely.
-            UnityEngine.Object.Instantiate(((Component) ((Component) this).transform).gameObject, new Vector3(((Component) this).transform.position.x, ((Component) this).transform.position.y, ((Component) this).transform.position.z + 40), Quaternion.Euler(0, 0, 0));
+            UnityEngine.Object.Instantiate(this.transform.gameObject, new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z + 40), Quaternion.Euler(0, 0, 0));
         }
     }
 
