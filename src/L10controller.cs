@@ -74,10 +74,9 @@ public int randy;
 		
 		
 		public IEnumerator CountdownRoutine(){
-		bool c=true;
 		// The decrement comes before the wait, so the label reads 19 after one second and 0 after
 		// twenty.
-		if(clock==c&&SecondsLeft>0){
+		if(clock&&SecondsLeft>0){
 		SecondsLeft--;
 		yield return new WaitForSeconds(1);
 		timer.text=string.Empty+SecondsLeft;

@@ -54,8 +54,7 @@ public class L5script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var flag = true;
-		if (L4finish == flag && !called)
+		if (L4finish && !called)
 		{
 			menu.gameObject.active = true;
 			victory.gameObject.active = true;

@@ -29,20 +29,19 @@ public class button16 : MonoBehaviour {
 	void Update () {
 
 		//move
-		bool a=true;
 		// Forward and back move 5 units per second along the dog's own facing, and stop once the
 		// level is over.
-		if ((isForward == a)&&(!LevelSixteenController.isGameOver)) {
+		if (isForward && !LevelSixteenController.isGameOver) {
 			dogouter.Translate (Vector3.forward * Time.deltaTime * 5);
 		}
-		if((isBackward ==a)&&(!LevelSixteenController.isGameOver)){
+		if(isBackward && !LevelSixteenController.isGameOver){
 			dogouter.Translate (Vector3.back * Time.deltaTime * 5);
 		}
-		if((isRight==a) && (!LevelSixteenController.isGameOver)){
+		if(isRight && !LevelSixteenController.isGameOver){
 			// Turns 3 degrees about the vertical axis each frame while held.
 			dogouter.Rotate(0, 3,0 );
 		}
-		if ((isLeft ==a) && (!LevelSixteenController.isGameOver)) {
+		if (isLeft && !LevelSixteenController.isGameOver) {
 			dogouter.Rotate(0,-3,0);
 		}
 	

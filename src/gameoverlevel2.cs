@@ -33,10 +33,9 @@ public class gameoverlevel2 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool c = true;
         // flag makes the game-over sequence run once, although over stays true on every later
         // frame.
-        if (over == c && !flag)
+        if (over && !flag)
         {
             flag = true;
             Debug.Log("gameover");

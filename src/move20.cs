@@ -49,7 +49,6 @@ public class move20 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool wu = true;
 		// Range with ints excludes the upper bound, so x and y fall in 0..89 and each lands in one
 		// of three bands of 30; y picks the lane, x picks which lane also gets a star.
 		x = UnityEngine.Random.Range(0, 90);
@@ -167,7 +166,7 @@ public class move20 : MonoBehaviour
 				}
 		// Each lane flag blocks a second rock in that lane until all three lanes have had one,
 		// then all reopen, so rocks cycle through the lanes in random order.
-		if (((((side1 == wu) && (side2 == wu)) && (side3 == wu))))
+		if (side1 && side2 && side3)
 		{
 			side1 = false;
 			side2 = false;

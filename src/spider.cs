@@ -22,8 +22,7 @@ public class spider : MonoBehaviour {
 	}
 
 	public virtual void  Update (){
-		bool music = true;
-		if (mod == music) {
+		if (mod) {
 			// Moves 2 units per second along the spider's own forward axis, set by LookAt when it
 			// spawned.
 			transform.Translate (Vector3.forward * Time.deltaTime * 2);
@@ -32,7 +31,7 @@ public class spider : MonoBehaviour {
 			called = true;
 			transform.GetComponent<Animation>().Stop ();
 		}
-		if (touchlistnerlevel2.alldestroyL2 == music) {
+		if (touchlistnerlevel2.alldestroyL2) {
 			GameObject.Destroy (gameObject);
 		}
 	}
